@@ -1,0 +1,9 @@
+namespace AppClient
+{
+    public partial class DevDefParmTable
+    {
+        public DevDefParmTable()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace AppClient
+{
+    public partial class ModuleTable
+    {
+        public ModuleTable() 
+        {
+        }
+    }
+}

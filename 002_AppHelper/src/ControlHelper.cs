@@ -1,0 +1,10 @@
+using System.Windows.Forms;
+
+namespace AppHelper
+{
+    class ControlHelper
+    {
+        public ControlHelper()
+        { }
+    }
+}
