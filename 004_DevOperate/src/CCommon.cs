@@ -320,7 +320,7 @@ namespace DevOperate
             }
             catch (Exception ex)
             {
-                string tips = LanguageHelper.AppLanguage == LanguageHelper.Language.CN ? 
+                string tips = LanguageHelper.AppLanguage == LanguageHelper.Language.中文简体 ? 
                     "执行失败，原因：" + ex.ToString() : "Failed, reason:" + ex.ToString();
                 MyMessageBox.Show(tips, "Tips", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return false;
