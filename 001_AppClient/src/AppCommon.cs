@@ -7,7 +7,7 @@ using System.Data;
 using AppHelper;
 using System.IO;
 using AppControl;
-using AppRes;
+using AppResource;
 
 namespace AppClient
 {
@@ -1205,10 +1205,10 @@ namespace AppClient
                 if (ct is SelectButton)
                 {
                     SelectButton sb = ct as SelectButton;
-                    sb.NormalImage = ImageHelper.GetImage(path + s + ".Normal.png");
-                    sb.NormalHoverImage = ImageHelper.GetImage(path + s + ".NormalHover.png");
-                    sb.SelectedImage = ImageHelper.GetImage(path + s + ".Selected.png");
-                    sb.SelectHoverImage = ImageHelper.GetImage(path + s + ".SelectHover.png");
+                    sb.NormalImage = AssemblyHelper.GetImage(path + s + ".Normal.png");
+                    sb.NormalHoverImage = AssemblyHelper.GetImage(path + s + ".NormalHover.png");
+                    sb.SelectedImage = AssemblyHelper.GetImage(path + s + ".Selected.png");
+                    sb.SelectHoverImage = AssemblyHelper.GetImage(path + s + ".SelectHover.png");
                 }
             }
         }

@@ -11,7 +11,7 @@
 using AppClient;
 using System.IO.Ports;
 using AppControl;
-using AppRes;
+using AppResource;
 using AppHelper;
 using DevOperate;
 using System;

@@ -25,14 +25,14 @@ namespace AppClient
         #region Component Designer generated code
 
         private MyPanel pnl;
-        private AppControl.LevelBar Out7;
-        private AppControl.LevelBar Out6;
-        private AppControl.LevelBar Out5;
-        private AppControl.LevelBar Out4;
-        private AppControl.LevelBar Out3;
-        private AppControl.LevelBar Out2;
-        private AppControl.LevelBar Out1;
-        private AppControl.LevelBar Out0;
+        private AppClient.LevelBar Out7;
+        private AppClient.LevelBar Out6;
+        private AppClient.LevelBar Out5;
+        private AppClient.LevelBar Out4;
+        private AppClient.LevelBar Out3;
+        private AppClient.LevelBar Out2;
+        private AppClient.LevelBar Out1;
+        private AppClient.LevelBar Out0;
         #endregion
         private MyTimer tm_Send;
         SelectButton btn_inch;

@@ -29,6 +29,7 @@ namespace AppClient
         public Frm010(ProDevInf inf)
         {
             this.InitializeComponent();
+            this.SetLanguage();
 
             this.txt_Pw.Focus();
             this.txt_Pw.Select();

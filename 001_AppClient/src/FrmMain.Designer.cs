@@ -39,6 +39,7 @@ namespace AppClient
             this.pnl_title = new AppClient.MovePanel();
             this.lbl_State = new AppControl.MyLable();
             this.btn_File = new AppControl.MyImageButton();
+            this.btn_SaveAll = new AppControl.MyImageButton();
             this.btn_Min = new AppControl.MyImageButton();
             this.btn_Close = new AppControl.MyImageButton();
             this.Menu_File = new AppControl.MyContextMenuStrip();
@@ -48,6 +49,7 @@ namespace AppClient
             this.ts_L002 = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.ts_Load = new System.Windows.Forms.ToolStripMenuItem();
+            this.ts_LoadAll = new System.Windows.Forms.ToolStripMenuItem();
             this.ts_Save = new System.Windows.Forms.ToolStripMenuItem();
             this.ts_SaveAs = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
@@ -170,6 +172,7 @@ namespace AppClient
             this.pnl_title.BackColor = System.Drawing.Color.Transparent;
             this.pnl_title.Controls.Add(this.lbl_State);
             this.pnl_title.Controls.Add(this.btn_File);
+            this.pnl_title.Controls.Add(this.btn_SaveAll);
             this.pnl_title.Controls.Add(this.btn_Min);
             this.pnl_title.Controls.Add(this.btn_Close);
             this.pnl_title.Dock = System.Windows.Forms.DockStyle.Top;
@@ -210,6 +213,20 @@ namespace AppClient
             this.btn_File.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.btn_File.ToolTipText = null;
             this.btn_File.Click += new System.EventHandler(this.btn_File_Click);
+            // 
+            // btn_SaveAll
+            // 
+            this.btn_SaveAll.BackColor = System.Drawing.Color.Transparent;
+            this.btn_SaveAll.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btn_SaveAll.FontColor = System.Drawing.SystemColors.ControlText;
+            this.btn_SaveAll.IsEnabled = true;
+            this.btn_SaveAll.Location = new System.Drawing.Point(70, 6);
+            this.btn_SaveAll.Name = "btn_SaveAll";
+            this.btn_SaveAll.Size = new System.Drawing.Size(72, 19);
+            this.btn_SaveAll.TabStop = false;
+            this.btn_SaveAll.Text = "Save All";
+            this.btn_SaveAll.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.btn_SaveAll.Click += new System.EventHandler(this.btn_SaveAll_Click);
             // 
             // btn_Min
             // 
@@ -271,6 +288,7 @@ namespace AppClient
             this.ts_Lang,
             this.toolStripSeparator2,
             this.ts_Load,
+            this.ts_LoadAll,
             this.ts_Save,
             this.ts_SaveAs,
             this.toolStripSeparator1,
@@ -331,6 +349,13 @@ namespace AppClient
             this.ts_Load.Size = new System.Drawing.Size(152, 22);
             this.ts_Load.Text = "打开";
             this.ts_Load.Click += new System.EventHandler(this.ts_Load_Click);
+            // 
+            // ts_LoadAll
+            // 
+            this.ts_LoadAll.Name = "ts_LoadAll";
+            this.ts_LoadAll.Size = new System.Drawing.Size(152, 22);
+            this.ts_LoadAll.Text = "Load All";
+            this.ts_LoadAll.Click += new System.EventHandler(this.ts_LoadAll_Click);
             // 
             // ts_Save
             // 
@@ -473,6 +498,8 @@ namespace AppClient
         private AppControl.MyImageButton btn_Min;
         private AppControl.MyPanel pnl_delay;
         private AppControl.MyImageButton btn_File;
+        private AppControl.MyImageButton btn_SaveAll;
+        private System.Windows.Forms.ToolStripMenuItem ts_LoadAll;
         private System.Windows.Forms.ToolStripMenuItem ts_Connect;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
         private System.Windows.Forms.ToolStripMenuItem ts_Reset;

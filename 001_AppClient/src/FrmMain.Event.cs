@@ -211,7 +211,10 @@ namespace AppClient
 
         public void SetEnable(bool enable)
         {
-
+            pnl_top.Enabled = enable;
+            pnl_eq.Enabled = enable;
+            btn_File.Enabled = enable;
+            btn_SaveAll.Enabled = enable;
         }
 
         #region

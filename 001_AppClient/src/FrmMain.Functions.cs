@@ -8,6 +8,7 @@ using AppControl;
 using System.Drawing;
 using System.Collections.Generic;
 using FirmwareUpdate;
+using AppHelper;
 
 namespace AppClient
 {

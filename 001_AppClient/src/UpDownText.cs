@@ -23,11 +23,11 @@ namespace AppClient
         private ControlState _downMouseState;
         private ControlState _dropMouseState;
         #endregion
-        private Image _upimg = AppRes.ImageHelper.GetImage("L001.UControl.UpDownText.up.png");
-        private Image _downimg = AppRes.ImageHelper.GetImage("L001.UControl.UpDownText.down.png");
-        private Image _upPressimg = AppRes.ImageHelper.GetImage("L001.UControl.UpDownText.up.png");
-        private Image _downPressimg = AppRes.ImageHelper.GetImage("L001.UControl.UpDownText.down.png");
-        private Image _textimg = AppRes.ImageHelper.GetImage("L001.UControl.UpDownText.text.png");
+        private Image _upimg = AppResource.AssemblyHelper.GetImage("L001.UControl.UpDownText.up.png");
+        private Image _downimg = AppResource.AssemblyHelper.GetImage("L001.UControl.UpDownText.down.png");
+        private Image _upPressimg = AppResource.AssemblyHelper.GetImage("L001.UControl.UpDownText.up.png");
+        private Image _downPressimg = AppResource.AssemblyHelper.GetImage("L001.UControl.UpDownText.down.png");
+        private Image _textimg = AppResource.AssemblyHelper.GetImage("L001.UControl.UpDownText.text.png");
         private bool _drawImage = false;
         internal Timer tm = new Timer();//定时器
         internal int _cbtn = 0;//鼠标点击按钮的编号
@@ -343,11 +343,11 @@ namespace AppClient
                 _places = value;
                 if (value == 0)
                 {
-                    this.txt.InputTypeSet = MyBaseTextBox.Inputtype.Int;
+                    this.txt.InputTypeSet = MyBaseTextBox.Inputtype.Integer;
                 }
                 else
                 {
-                    this.txt.InputTypeSet = MyBaseTextBox.Inputtype.Number;
+                    this.txt.InputTypeSet = MyBaseTextBox.Inputtype.Decimal;
                 }
                 string format = "0.".PadRight(_places + 2, '0');
                 _value = (float)Convert.ToDecimal(_value.ToString(format));
@@ -1413,7 +1413,7 @@ namespace AppClient
             this.txt.BackColor = System.Drawing.Color.Transparent;
             this.txt.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txt.ForeColor = System.Drawing.SystemColors.ControlText;
-            this.txt.InputTypeSet = AppControl.MyBaseTextBox.Inputtype.Number;
+            this.txt.InputTypeSet = AppControl.MyBaseTextBox.Inputtype.Decimal;
             this.txt.Location = new System.Drawing.Point(16, 3);
             this.txt.Margin = new System.Windows.Forms.Padding(0, 0, 0, 0);
             this.txt.Name = "txt";

@@ -484,7 +484,7 @@ namespace FirmwareUpdate
                      }
                      else
                      {
-                         pBar.Value += 128;
+                         pBar.Value = Math.Min(pBar.Value + 128, pBar.Maximum);
                          UsbDataSend.DevFrameList.Enqueue(_tempList.Dequeue());
                      }
                  });
@@ -495,8 +495,7 @@ namespace FirmwareUpdate
             string file = ((Array)e.Data.GetData(DataFormats.FileDrop)).GetValue(0).ToString();
             
 
-            string pathname = file.Substring(0, file.LastIndexOf("\\"));
-            string filename = file.Replace(pathname + "\\", "");
+            string filename = Path.GetFileName(file);
             if (!filename.Contains(".bin"))
             {
                 CCommon.ShowTips("C0015");
@@ -504,7 +503,7 @@ namespace FirmwareUpdate
             }
             txt_BinPath.Text = file;
             dt.Rows[0]["filepath"] = file;
-            dt.Rows[0]["filename"] = file.Replace(pathname + "\\", ""); 
+            dt.Rows[0]["filename"] = filename;
             dt.Rows[0]["langtype"] = CCommon.LangType;
             ReadBinMess();
 

@@ -29,7 +29,11 @@ namespace AppControl
         public enum PointStyle
         {
             Inside,
-            Outside
+            Outside,
+            /// <summary>
+            /// 与 Outside 一样画在点外（DrawOneItem 中非 Inside 即按 Outside 画）
+            /// </summary>
+            Circle
         }
 
         private PointStyle _pStyte = PointStyle.Inside;

@@ -43,7 +43,19 @@ namespace AppControl
             /// <summary>
             /// 字母
             /// </summary>
-            NumLetters
+            NumLetters,
+            /// <summary>
+            /// 不限制输入
+            /// </summary>
+            Normal,
+            /// <summary>
+            /// 不限制输入
+            /// </summary>
+            NoLimit,
+            /// <summary>
+            /// 不限制输入
+            /// </summary>
+            Char
         }
 
 

@@ -45,9 +45,9 @@ namespace AppControl
         #region 直接引用的CPP接口
 
         [DllImport("filter.dll", CallingConvention = CallingConvention.Cdecl)]
-        static extern void FilterCurve(Peq[] peq, int peq_size, Hlp[] hlp, int hlp_size, ref float y_Out, Int32 pixel);
+        static extern void FilterCurve(Peq[] peq, int peq_size, Hlp[] hlp, int hlp_size, ref float y_Out, Int32 pixel, float minHz, float maxHz);
         [DllImport("filter.dll", CallingConvention = CallingConvention.Cdecl)]
-        static extern void FilterPhaseCurve(Peq[] peq, int peq_size, Hlp[] hlp, int hlp_size, ref float y_Out, int pixel);
+        static extern void FilterPhaseCurve(Peq[] peq, int peq_size, Hlp[] hlp, int hlp_size, ref float y_Out, int pixel, float minHz, float maxHz);
 
         #endregion
 
@@ -1774,11 +1774,11 @@ namespace AppControl
                 hplsize = 2;
             }
 
-            FilterCurve(_peqList[0], _showNum, hlps, hplsize, ref _yOutList[0], _pixl);
+            FilterCurve(_peqList[0], _showNum, hlps, hplsize, ref _yOutList[0], _pixl, 10f, 22000f);
 
             if (_showPhase)
             {
-                FilterPhaseCurve(_peqList[0], _showNum, hlps, hplsize, ref _yPhaseOutList[0], _pixl);
+                FilterPhaseCurve(_peqList[0], _showNum, hlps, hplsize, ref _yPhaseOutList[0], _pixl, 10f, 22000f);
             }
 
             int tableTop = Convert.ToInt32(_tableTop);

@@ -58,7 +58,51 @@ namespace AppControl
             /// <summary>
             /// 使用边框颜色
             /// </summary>
-            ColorRaised
+            ColorRaised,
+            /// <summary>
+            /// 蚀刻
+            /// </summary>
+            Etched,
+            /// <summary>
+            /// 浮雕
+            /// </summary>
+            Embossed,
+            /// <summary>
+            /// 内凸
+            /// </summary>
+            RaisedInner,
+            /// <summary>
+            /// 单线凸起
+            /// </summary>
+            SingleUp,
+            /// <summary>
+            /// 单线凹陷
+            /// </summary>
+            NoneLowered,
+            /// <summary>
+            /// 边框颜色单线
+            /// </summary>
+            Flat,
+            /// <summary>
+            /// 边框颜色单线
+            /// </summary>
+            Single,
+            /// <summary>
+            /// 边框颜色单线
+            /// </summary>
+            FixedSingle,
+            /// <summary>
+            /// 边框颜色单线
+            /// </summary>
+            Rect,
+            /// <summary>
+            /// 边框颜色单线
+            /// </summary>
+            Normal,
+            /// <summary>
+            /// 边框颜色双线
+            /// </summary>
+            FixedDouble
         }
 
         /// <summary>
@@ -67,7 +111,8 @@ namespace AppControl
         /// </summary>
         private BorderMode _border3DStyle = BorderMode.None;
         /// <summary>
-        /// Read only by the ColorRaised style; every other style draws with system colours.
+        /// Read by ColorRaised and the single- and double-line styles; the others draw with system
+        /// colours.
         /// </summary>
         private Color _borderColor = Color.FromArgb(180, 180, 180);
         private bool _mouseWheelScroll = true;
@@ -292,6 +337,34 @@ namespace AppControl
                         e.Graphics.DrawLine(new Pen(SystemColors.ControlLightLight), Width - (_borderWith + 2), Height - (_borderWith + 2), _borderWith, Height - (_borderWith + 2));
                         e.Graphics.DrawLine(new Pen(SystemColors.ControlLightLight), Width - (_borderWith + 2), Height - (_borderWith + 2), Width - (_borderWith + 2), _borderWith);
                     }
+                    break;
+                // The styles below draw over the whole client area: the 3D ones as the matching
+                // system border, the others as one (FixedDouble: two) rings of BorderColor.
+                case BorderMode.Etched:
+                    ControlPaint.DrawBorder3D(g, ClientRectangle, System.Windows.Forms.Border3DStyle.Etched);
+                    break;
+                case BorderMode.Embossed:
+                    ControlPaint.DrawBorder3D(g, ClientRectangle, System.Windows.Forms.Border3DStyle.Bump);
+                    break;
+                case BorderMode.RaisedInner:
+                    ControlPaint.DrawBorder3D(g, ClientRectangle, System.Windows.Forms.Border3DStyle.RaisedInner);
+                    break;
+                case BorderMode.SingleUp:
+                    ControlPaint.DrawBorder3D(g, ClientRectangle, System.Windows.Forms.Border3DStyle.RaisedOuter);
+                    break;
+                case BorderMode.NoneLowered:
+                    ControlPaint.DrawBorder3D(g, ClientRectangle, System.Windows.Forms.Border3DStyle.SunkenInner);
+                    break;
+                case BorderMode.Flat:
+                case BorderMode.Single:
+                case BorderMode.FixedSingle:
+                case BorderMode.Rect:
+                case BorderMode.Normal:
+                    ControlPaint.DrawBorder(g, ClientRectangle, _borderColor, ButtonBorderStyle.Solid);
+                    break;
+                case BorderMode.FixedDouble:
+                    ControlPaint.DrawBorder(g, ClientRectangle, _borderColor, ButtonBorderStyle.Solid);
+                    ControlPaint.DrawBorder(g, Rectangle.Inflate(ClientRectangle, -2, -2), _borderColor, ButtonBorderStyle.Solid);
                     break;
             }
         }

@@ -1,0 +1,151 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using FirmwareUpdate;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The updater's form against the device stand-in: a .bin dropped on the form, Start, and the
+    /// replies driving the transfer to its end message or to the device's error.
+    /// </summary>
+    public class FirmwareUpdateTests : IDisposable
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+        readonly Process _device;
+        readonly string _xml;
+        readonly bool _ownXml;
+        readonly string _bin = Path.Combine(Path.GetTempPath(), "fwtest_" + Guid.NewGuid().ToString("N") + ".bin");
+        readonly UpdateFrm _frm;
+
+        public FirmwareUpdateTests()
+        {
+            string outDir = Path.GetDirectoryName(typeof(UpdateFrm).Assembly.Location);
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            string port = ((IPEndPoint)l.LocalEndpoint).Port.ToString();
+            l.Stop();
+            Environment.SetEnvironmentVariable("DSP_DEVICE_PORT", port);
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(outDir, "DeviceStandIn.exe") + "\"") { UseShellExecute = false };
+            psi.EnvironmentVariables["DSP_DEVICE_PORT"] = port;
+            _device = Process.Start(psi);
+            for (int i = 0; i < 100; i++)
+            {
+                try { using (new TcpClient("localhost", int.Parse(port))) break; }
+                catch (SocketException) { Thread.Sleep(100); }
+            }
+            // the form reads Update.XML beside the running program
+            _xml = Path.Combine(Application.StartupPath, "Update.XML");
+            if (!File.Exists(_xml))
+            {
+                File.Copy(Path.Combine(outDir, "Update.XML"), _xml);
+                _ownXml = true;
+            }
+            _frm = new UpdateFrm { ExitApp = true };
+            _frm.Show();
+        }
+
+        public void Dispose()
+        {
+            UsbDataSend.SendThreadClose();
+            UsbDataSend.CloseUSB();
+            _frm.Dispose();
+            _device.Kill();
+            _device.WaitForExit();
+            File.Delete(_bin);
+            if (_ownXml) File.Delete(_xml);
+        }
+
+        T Field<T>(string name)
+        {
+            return (T)typeof(UpdateFrm).GetField(name, Any).GetValue(_frm);
+        }
+
+        void Call(string name, EventArgs e)
+        {
+            typeof(UpdateFrm).GetMethod(name, Any).Invoke(_frm, new object[] { _frm, e });
+        }
+
+        /// <summary>
+        /// Writes a .bin (product id, summary length, GB2312 summary, image), drops it on the form
+        /// and presses Start; returns the log once it holds the end message or an error.
+        /// </summary>
+        string Run(int imageLength)
+        {
+            byte[] summary = Encoding.GetEncoding("gb2312").GetBytes("修正均衡器 F");
+            byte[] image = Enumerable.Range(0, imageLength).Select(i => (byte)(i * 7)).ToArray();
+            using (BinaryWriter w = new BinaryWriter(File.Create(_bin)))
+            {
+                w.Write(4278845955u);
+                w.Write(summary.Length);
+                w.Write(summary);
+                w.Write(image);
+            }
+            Call("c_DragDrop", new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { _bin }), 0, 0, 0, DragDropEffects.Link, DragDropEffects.Link));
+            Assert.Equal("修正均衡器 ", Field<RichTextBox>("txt_Update").Text);
+            Call("btn_Ok_Click", EventArgs.Empty);
+            RichTextBox log = Field<RichTextBox>("txt_Mess");
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (DateTime.Now < end && !log.Text.Contains(CCommon.GetText("C0014")) && !log.Text.Contains(CCommon.GetText("C0016")))
+            {
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+            return log.Text;
+        }
+
+        [Fact]
+        public void UpdateThroughTheFormReachesTheEndMessage()
+        {
+            string log = Run(1000);
+            Assert.Contains(CCommon.GetText("C0012"), log);
+            Assert.Contains(CCommon.GetText("C0014"), log);
+            Assert.DoesNotContain(CCommon.GetText("C0016"), log);
+            ProgressBar bar = Field<ProgressBar>("pBar");
+            Assert.Equal(bar.Maximum, bar.Value);
+        }
+
+        [Fact]
+        public void ShortImageFailsWithTheDeviceError()
+        {
+            // once the form has queued its frames, the last block is lost: the boot loader gets
+            // fewer bytes than the length announced to it
+            bool cut = false;
+            UsbDataSend.RecEvents drop = (data, err) =>
+            {
+                Queue<byte[]> list = Field<Queue<byte[]>>("_tempList");
+                if (cut || list.Count < 2) return;
+                cut = true;
+                List<byte[]> frames = list.ToList();
+                frames.RemoveAt(frames.Count - 2);
+                list.Clear();
+                frames.ForEach(list.Enqueue);
+            };
+            UsbDataSend.DevRecData += drop;
+            try
+            {
+                string log = Run(700);
+                string prefix = CCommon.GetText("C0016");
+                Assert.Contains(prefix, log);
+                uint code = uint.Parse(log.Substring(log.IndexOf(prefix) + prefix.Length).Trim());
+                Assert.NotEqual(0u, code);
+                Assert.NotEqual(0xFFFFFFFFu, code);
+                Assert.DoesNotContain(CCommon.GetText("C0014"), log);
+                Assert.Equal(0, Field<ProgressBar>("pBar").Value);
+            }
+            finally
+            {
+                UsbDataSend.DevRecData -= drop;
+            }
+        }
+    }
+}
