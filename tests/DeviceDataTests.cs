@@ -54,6 +54,9 @@ namespace Tests
             Assert.Equal(20u, dm.PeqList["Out7"][0].Peq.Fc);
             Assert.Equal(20000u, dm.PeqList["Out7"][30].Peq.Fc);
             Assert.Empty(dm.MixerList);
+            // Frm001's input modes: each holds all 32 routes In0..In3-Out0..Out7, mode 0 routes In0/In1 by default, mode 1 In2/In3.
+            Assert.Equal(new[] { "0: 32 In0,In1", "1: 32 In2,In3" }, dm.IOMixerList.Select(m => m.Key + ": " + m.Value.Count + " "
+                + string.Join(",", m.Value.Where(r => r.Value.Mixer.Mute == 0).Select(r => r.Key.Split('-')[0]).Distinct().ToArray())));
 
             // Frm002/Frm003 read the type names and slope codes from the HPF Type row.
             string[] lists = CSysMess.DefValueDt[proId].Select("module='HPF' and chntype='Out' and parmname='Type' ")[0]["fixedval"].ToString().Split('|');

@@ -85,7 +85,7 @@ namespace AppClient
             if (CSysMess.DB.NoExecSqlList(list))
             {
                 MessageBox.Show("删除成功！");
-                CSysMess.TextDt.AcceptChanges();
+                dt.AcceptChanges();
             }
             else
             {
@@ -112,7 +112,7 @@ namespace AppClient
             if (CSysMess.DB.NoExecSqlList(list))
             {
                 MessageBox.Show("保存成功！");
-                CSysMess.TextDt.AcceptChanges();
+                dt.AcceptChanges();
             }
             else
             {

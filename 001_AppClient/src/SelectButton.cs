@@ -137,7 +137,7 @@ namespace AppClient
             if (_textAlign == ContentAlignment.TopRight || _textAlign == ContentAlignment.MiddleRight || _textAlign == ContentAlignment.BottomRight) x = this.Width - size.Width;
             if (_textAlign == ContentAlignment.TopLeft || _textAlign == ContentAlignment.TopCenter || _textAlign == ContentAlignment.TopRight) y = 0;
             if (_textAlign == ContentAlignment.BottomLeft || _textAlign == ContentAlignment.BottomCenter || _textAlign == ContentAlignment.BottomRight) y = this.Height - size.Height;
-            Color c = _isEnabled ? _fontColor : Color.Gray;
+            Color c = _isEnabled ? Color.FromArgb(_selected ? 255 : 150, _fontColor) : Color.Gray;
             using (SolidBrush br = new SolidBrush(c))
             {
                 pe.Graphics.DrawString(this.Text, this.Font, br, x + OffsetX, y + OffsetY);
