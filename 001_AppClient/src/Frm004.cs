@@ -165,7 +165,7 @@ namespace AppClient
                 // tm_Send_Elapsed uses the same pairing.
                 DevOperate.FrameBuild.BuildFrame(DevOperate.CSysMess.CurDevRow, mess.GainList[temp.Name], 5, false);
 
-                string chn1 = AppCommon.FindOtherChannel(AppCommon.GainLink, _chn);
+                string chn1 = AppCommon.FindOtherChannel(AppCommon.GainLink, temp.Name);
                 if (chn1 != "")
                 {
                     mess.GainList[chn1].Gain.Value = temp.Value;
@@ -193,7 +193,7 @@ namespace AppClient
                 mess.GainList[temp.Name].Gain.Mute = temp.MuteValue;
                 DevOperate.FrameBuild.BuildFrame(DevOperate.CSysMess.CurDevRow, mess.GainList[temp.Name], 5, false);
 
-                string chn1 = AppCommon.FindOtherChannel(AppCommon.GainLink, _chn);
+                string chn1 = AppCommon.FindOtherChannel(AppCommon.GainLink, temp.Name);
                 if (chn1 != "")
                 {
                     mess.GainList[chn1].Gain.Mute = temp.MuteValue;
