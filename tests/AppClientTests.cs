@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -67,6 +68,21 @@ namespace Tests
             return false;
         }
 
+        /// <summary>
+        /// Waits until the device's live fields of the object are the client's
+        /// </summary>
+        public bool DeviceHolds(ProParam prm)
+        {
+            List<uint> words = new List<uint>();
+            FrameBuild.AddFields(prm, words);
+            for (int i = 0; i < 50; i++)
+            {
+                if (Device.Handlers[FrameBuild.GetParam](new uint[] { prm.DevModule.Index, 0 }).Skip(3).SequenceEqual(words)) return true;
+                Thread.Sleep(100);
+            }
+            return false;
+        }
+
         public Control Find(string form, string name)
         {
             return Ui(() => Main.Controls.Find(form, true)[0].Controls.Find(name, true)[0]);
@@ -123,6 +139,59 @@ namespace Tests
             Func<uint> gain = () => _p.Device.Handlers[FrameBuild.GetParam](new uint[] { 1, 0 })[3];
             for (int i = 0; i < 50 && gain() != AppClientProgram.Bits(-10f); i++) Thread.Sleep(100);
             Assert.Equal(AppClientProgram.Bits(-10f), gain());
+        }
+
+        [Fact]
+        public void AppClient_eq_band_moved_on_Frm002_reaches_device()
+        {
+            EqControl eqc = (EqControl)_p.Find("Frm002", "eqc_7");
+            Control frm002 = _p.Ui(() => _p.Main.Controls.Find("Frm002", true)[0]);
+            _p.Ui(() =>
+            {
+                eqc.Gain = 7.5f;
+                frm002.GetType().GetMethod("eqc_BarMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm002, new object[] { eqc, null });
+                return 0;
+            });
+            ProPeq band = ((DevMess)CSysMess.CurDevRow["mess"]).PeqList["Out0"][7];
+            Assert.Equal(7.5f, band.Peq.Gain);
+            Assert.True(_p.DeviceHolds(band));
+        }
+
+        [Fact]
+        public void AppClient_crossover_family_chosen_on_Frm003_reaches_device()
+        {
+            Control frm003 = _p.Ui(() => _p.Main.Controls.Find("Frm003", true)[0]);
+            Control bessel = _p.Find("Frm003", "btn_Bessel");
+            _p.Ui(() => frm003.GetType().GetMethod("type_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm003, new object[] { bessel, EventArgs.Empty }));
+            DevMess mess = (DevMess)CSysMess.CurDevRow["mess"];
+            List<string> types = (List<string>)frm003.GetType().GetField("hltpList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(frm003);
+            Assert.StartsWith("Bessel_", types[mess.HpfList["Out0"].Hlpf.Type]);
+            Assert.StartsWith("Bessel_", types[mess.LpfList["Out0"].Hlpf.Type]);
+            Assert.True(_p.DeviceHolds(mess.HpfList["Out0"]));
+            Assert.True(_p.DeviceHolds(mess.LpfList["Out0"]));
+        }
+
+        [Fact]
+        public void AppClient_preset_loaded_from_Frm009_restores_its_values()
+        {
+            DevMess mess = (DevMess)CSysMess.CurDevRow["mess"];
+            uint index = mess.GainList["Out2"].DevModule.Index;
+            // slot 5 of the device holds -12 dB on Out2, the live value is 0 again, and the client
+            // knows the slot as a save on Frm003 leaves it
+            _p.Device.Handlers[0x05](new uint[] { index, 0, AppClientProgram.Bits(-12f), 0, 0 });
+            _p.Device.Handlers[(ushort)CmdType.CMDSET_GLOBAL_SAVE_PRESET](new uint[1 + FrameBuild.NameSize / 4].Select((w, i) => i == 0 ? 5u : 0u).ToArray());
+            _p.Device.Handlers[0x05](new uint[] { index, 0, AppClientProgram.Bits(0f), 0, 0 });
+            mess.PresetFlag[5] = 1;
+            Frm009 frm = _p.Ui(() => { Frm009 f = new Frm009(); f.Show(); return f; });
+            _p.Ui(() =>
+            {
+                ((ComboBox)frm.Controls.Find("cob_Load", true)[0]).SelectedValue = 5;
+                return typeof(Frm009).GetMethod("btn_Load_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { null, EventArgs.Empty });
+            });
+            LevelBar bar = (LevelBar)_p.Find("Frm004", "Out2");
+            Assert.True(_p.WaitFor(() => mess.BootPreset == 5 && Math.Abs(bar.Value + 12f) < 0.01f));
+            Assert.Equal(AppClientProgram.Bits(-12f), _p.Device.Handlers[FrameBuild.GetParam](new uint[] { index, 0 })[3]);
+            _p.Ui(() => { frm.Close(); return 0; });
         }
     }
 }
