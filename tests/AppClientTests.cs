@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -21,6 +22,13 @@ namespace Tests
         public readonly Server Server;
         public readonly Device Device;
         public FrmMain Main;
+        /// <summary>
+        /// Mono posts every BackgroundWorker's completion to one control, made on the first thread
+        /// that used WinForms in this process (maybe another test's); while FrmMain runs it is
+        /// FrmMain, the program's only UI thread
+        /// </summary>
+        static readonly FieldInfo PostTo = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
+        object _postTo;
 
         public AppClientProgram()
         {
@@ -39,7 +47,12 @@ namespace Tests
                 {
                     AppClient.Program.Start(new string[0]);
                     Main = new FrmMain();
-                    Main.Load += (s, e) => ready.Set();
+                    Main.Load += (s, e) =>
+                    {
+                        _postTo = PostTo.GetValue(null);
+                        PostTo.SetValue(null, Main);
+                        ready.Set();
+                    };
                     Main.ControlAdded += (s, e) => read |= e.Control is FrmBar;
                     Application.Run(Main);
                 }
@@ -109,6 +122,7 @@ namespace Tests
                 }
             UsbDataSend.CloseUSB();
             Server.Stop();
+            PostTo.SetValue(null, _postTo);
         }
     }
 
@@ -117,6 +131,39 @@ namespace Tests
         private readonly AppClientProgram _p;
 
         public AppClientTests(AppClientProgram p) { _p = p; }
+
+        /// <summary>
+        /// Runs a handler of the form on the UI thread; a timer that ticks inside its modal loops
+        /// answers every message box Yes and accepts a file dialog with the file
+        /// </summary>
+        void Answer(Form f, string handler, string file = null)
+        {
+            _p.Ui(() =>
+            {
+                using (System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    t.Tick += (s, e) =>
+                    {
+                        foreach (Form o in Application.OpenForms.Cast<Form>().Where(o => o.Modal).ToArray())
+                        {
+                            FieldInfo owner = o.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic);
+                            if (owner != null && owner.GetValue(o) is FileDialog d)
+                            {
+                                // a dialog still open after the file was given is cancelled
+                                if (file == null) { o.Close(); continue; }
+                                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(d)).Text = file;
+                                file = null;
+                                // pressed after this tick, so that a box it shows gets ticks too
+                                o.BeginInvoke(new Action(((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(d)).PerformClick));
+                            }
+                            else o.DialogResult = DialogResult.Yes;
+                        }
+                    };
+                    t.Start();
+                    return f.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
+                }
+            });
+        }
 
         [Fact]
         public void AppClient_connect_reads_device_value_into_gain_page()
@@ -192,6 +239,125 @@ namespace Tests
             Assert.True(_p.WaitFor(() => mess.BootPreset == 5 && Math.Abs(bar.Value + 12f) < 0.01f));
             Assert.Equal(AppClientProgram.Bits(-12f), _p.Device.Handlers[FrameBuild.GetParam](new uint[] { index, 0 })[3]);
             _p.Ui(() => { frm.Close(); return 0; });
+        }
+
+        [Fact]
+        public void AppClient_settings_saved_to_file_and_opened_again_restore_device_value()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".LanvirelSet");
+            DevMess mess = (DevMess)CSysMess.CurDevRow["mess"];
+            uint index = mess.GainList["Out3"].DevModule.Index;
+            try
+            {
+                // File > Save of -3 dB on Out3 to the file last used
+                mess.GainList["Out3"].Gain.Value = -3f;
+                typeof(FrmMain).GetField("_path", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(_p.Main, file);
+                Answer(_p.Main, "ts_Save_Click");
+                // the value changes on both sides, then File > Open sends the file to the device
+                mess.GainList["Out3"].Gain.Value = 0f;
+                _p.Device.Handlers[0x05](new uint[] { index, 0, AppClientProgram.Bits(0f), 0, 0 });
+                Answer(_p.Main, "ts_Load_Click", file);
+                LevelBar bar = (LevelBar)_p.Find("Frm004", "Out3");
+                Assert.True(_p.WaitFor(() => !_p.Main.Controls.ContainsKey("FrmBar") && Math.Abs(bar.Value + 3f) < 0.01f));
+                Assert.Equal(AppClientProgram.Bits(-3f), _p.Device.Handlers[FrameBuild.GetParam](new uint[] { index, 0 })[3]);
+            }
+            finally { File.Delete(file); }
+        }
+
+        [Fact]
+        public void AppClient_password_changed_on_Frm013_reaches_device()
+        {
+            Frm013 frm = _p.Ui(() => { Frm013 f = new Frm013(); f.Show(); return f; });
+            _p.Ui(() =>
+            {
+                frm.Controls.Find("txt_New", true)[0].Text = "abc";
+                frm.Controls.Find("txt_Again", true)[0].Text = "abc";
+                return 0;
+            });
+            Answer(frm, "btn_Ok_Click");
+            try
+            {
+                // discovery reply: error, proid, addr, cpuid, version, Pw1, Pw2
+                uint[] inf = _p.Device.Handlers[FrameBuild.FindDevice](new uint[0]);
+                for (int i = 0; i < 50 && inf[5] == 0; i++, inf = _p.Device.Handlers[FrameBuild.FindDevice](new uint[0])) Thread.Sleep(100);
+                Assert.Equal(0x00636261u, inf[5]);
+                Assert.Equal(0u, inf[6]);
+            }
+            finally
+            {
+                // no password again, for the next connect
+                _p.Device.Handlers[0x27](new uint[] { 0, 0, 0 });
+                ((DevMess)CSysMess.CurDevRow["mess"]).DevInf.Pw1 = new Password();
+            }
+        }
+
+        [Fact]
+        public void AppClient_connect_asks_for_device_password_and_refuses_wrong_one()
+        {
+            _p.Device.Handlers[0x27](new uint[] { 0, BitConverter.ToUInt32(System.Text.Encoding.UTF8.GetBytes("pw12"), 0), 0 });
+            int tries = 0;
+            bool refused = false;
+            // while Frm010 is open: a wrong password first, the right one once it was refused
+            System.Windows.Forms.Timer t = _p.Ui(() => new System.Windows.Forms.Timer { Interval = 100 });
+            t.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.OfType<FrmMessBox>().FirstOrDefault();
+                Frm010 frm = Application.OpenForms.OfType<Frm010>().FirstOrDefault();
+                if (box != null) { refused |= frm != null; box.DialogResult = DialogResult.Yes; return; }
+                if (frm == null || tries == 2 || (tries == 1 && !refused)) return;
+                frm.Controls.Find("txt_Pw", true)[0].Text = tries++ == 0 ? "pw1" : "pw12";
+                frm.BeginInvoke(new Action(((Button)frm.Controls.Find("btn_Ok", true)[0]).PerformClick));
+            };
+            try
+            {
+                _p.Ui(() =>
+                {
+                    t.Start();
+                    // File > Connect while the device is offline
+                    ((DevMess)CSysMess.CurDevRow["mess"]).Online = false;
+                    return typeof(FrmMain).GetMethod("ts_Connect_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_p.Main, new object[] { null, EventArgs.Empty });
+                });
+                Assert.True(_p.WaitFor(() => tries > 0 && !Application.OpenForms.OfType<Frm010>().Any() && ((DevMess)CSysMess.CurDevRow["mess"]).Online && !_p.Main.Controls.ContainsKey("FrmBar")));
+                Assert.True(refused);
+                Assert.Equal(2, tries);
+            }
+            finally
+            {
+                _p.Ui(() => { t.Dispose(); return 0; });
+                _p.Device.Handlers[0x27](new uint[] { 0, 0, 0 });
+                ((DevMess)CSysMess.CurDevRow["mess"]).DevInf.Pw1 = new Password();
+            }
+        }
+
+        [Fact]
+        public void AppClient_delay_moved_on_Frm005_reaches_device()
+        {
+            LevelBar bar = (LevelBar)_p.Find("Frm005", "Out4");
+            Control frm005 = _p.Ui(() => _p.Main.Controls.Find("Frm005", true)[0]);
+            _p.Ui(() =>
+            {
+                bar.Value = 5f;
+                return frm005.GetType().GetMethod("level_ValueChanged", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm005, new object[] { bar, EventArgs.Empty });
+            });
+            ProDelay delay = ((DevMess)CSysMess.CurDevRow["mess"]).DelayList["Out4"];
+            Assert.Equal(5f, delay.Delay.Time);
+            Assert.True(_p.DeviceHolds(delay));
+        }
+
+        [Fact]
+        public void AppClient_device_gone_turns_offline_and_reconnects_when_back()
+        {
+            Func<bool> online = () => ((DevMess)CSysMess.CurDevRow["mess"]).Online;
+            uint index = ((DevMess)CSysMess.CurDevRow["mess"]).GainList["Out5"].DevModule.Index;
+            _p.Server.Stop();
+            ToolStripItem connect = (ToolStripItem)typeof(FrmMain).GetField("ts_Connect", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_p.Main);
+            // offline: File > Connect is offered again
+            Assert.True(_p.WaitFor(() => !online() && connect.Enabled));
+            // while it is away the device's Out5 changes; back on the same port, the client reads it
+            _p.Device.Handlers[0x05](new uint[] { index, 0, AppClientProgram.Bits(-9f), 0, 0 });
+            _p.Server.Start();
+            LevelBar bar = (LevelBar)_p.Find("Frm004", "Out5");
+            Assert.True(_p.WaitFor(() => online() && !connect.Enabled && !_p.Main.Controls.ContainsKey("FrmBar") && Math.Abs(bar.Value + 9f) < 0.01f));
         }
     }
 }

@@ -99,6 +99,8 @@ namespace Tests
         [Fact]
         public void LogRowLandsAndRowsOlderThanTenDaysGo()
         {
+            // the shipped file may hold rows that the program's own runs logged
+            Assert.True(db.NoExecSqlList(new List<string> { "delete from Log" }), db.ErrorMessage);
             List<string> old = new List<string> { "insert into Log (occdate,timeout,send,rec,exc) values(#" + DateTime.Now.AddDays(-11) + "#,0,'','','old')" };
             Assert.True(db.NoExecSqlList(old), db.ErrorMessage);
             Assert.True(LogHelper.WriteLog(conn, 500, "AA 55 5A 5A", "", "接收超时"));

@@ -81,6 +81,14 @@ namespace DevOperate
                     {
                         if (!DataSend.DevFrameList.TryGetValue(key, out frameList) || frameList == null) continue;
                     }
+                    // 重连中端口未连接且无帧可发时，同 DataSend 端口未打开时一样通知脱机，界面据此再次广播；
+                    // 每次等一个搜索设备的超时
+                    if (CSysMess.IsConnecting && UsbPort.SpecifiedDevice == null && frameList.Count == 0)
+                    {
+                        SetOffLine(key);
+                        Thread.Sleep(150);
+                        continue;
+                    }
                     while (!_wait)
                     {
                         DataFrame df;
