@@ -255,11 +255,7 @@ namespace AppClient
             dm.ChModeList[chn].ChMode.Site = site;
             dm.ChModeList[chn].ChMode.Side = side;
             dm.ChModeList[chn].ChMode.Speaker = speaker;
-            DataRow[] rows = AppCommon.OutSetDt.Select("chn='" + chn + "'");
-            rows[0]["Site"] = site;
-            rows[0]["Side"] = side;
-            rows[0]["Spk"] = speaker;
-            rows[0]["text"] = AppCommon.SetOutName(site, side, speaker);
+            AppCommon.RefreshOutMode(CSysMess.CurDevRow);
             FrameBuild.BuildFrame(CSysMess.CurDevRow, dm.ChModeList[chn], (ushort)CmdType.CMDSET_CROSS_SETATT, false);
             RefreshForm();
         }
