@@ -1,14 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using DeviceStandIn;
 using FirmwareUpdate;
 using Xunit;
 
@@ -21,7 +19,7 @@ namespace Tests
     public class FirmwareUpdateTests : IDisposable
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-        readonly Process _device;
+        readonly Server _device;
         readonly string _xml;
         readonly bool _ownXml;
         readonly string _bin = Path.Combine(Path.GetTempPath(), "fwtest_" + Guid.NewGuid().ToString("N") + ".bin");
@@ -30,19 +28,8 @@ namespace Tests
         public FirmwareUpdateTests()
         {
             string outDir = Path.GetDirectoryName(typeof(UpdateFrm).Assembly.Location);
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            string port = ((IPEndPoint)l.LocalEndpoint).Port.ToString();
-            l.Stop();
-            Environment.SetEnvironmentVariable("DSP_DEVICE_PORT", port);
-            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(outDir, "DeviceStandIn.exe") + "\"") { UseShellExecute = false };
-            psi.EnvironmentVariables["DSP_DEVICE_PORT"] = port;
-            _device = Process.Start(psi);
-            for (int i = 0; i < 100; i++)
-            {
-                try { using (new TcpClient("localhost", int.Parse(port))) break; }
-                catch (SocketException) { Thread.Sleep(100); }
-            }
+            _device = DevOperateDevice.StartServer();
+            Environment.SetEnvironmentVariable("DSP_DEVICE_PORT", _device.Port.ToString());
             // the form reads Update.XML beside the running program
             _xml = Path.Combine(Application.StartupPath, "Update.XML");
             if (!File.Exists(_xml))
@@ -59,8 +46,7 @@ namespace Tests
             UsbDataSend.SendThreadClose();
             UsbDataSend.CloseUSB();
             _frm.Dispose();
-            _device.Kill();
-            _device.WaitForExit();
+            _device.Stop();
             File.Delete(_bin);
             if (_ownXml) File.Delete(_xml);
         }
