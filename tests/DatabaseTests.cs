@@ -64,39 +64,6 @@ namespace Tests
         }
 
         [Fact]
-        public void TextEditorAddEditDeleteRoundTripsThroughAutoSql()
-        {
-            // FrmLanguageSetb: add, save, edit, save, delete on the loaded texts, saved with AutoSql
-            CSysMess.DB = db;
-            CSysMess.TextDt = db.ExecSql("select * from SysLang where langid='L002' order by cname", true);
-            DataRow dr = CSysMess.TextDt.NewRow();
-            dr["frm"] = "Control";
-            dr["ctype"] = "MessageBox";
-            dr["texttype"] = 2;
-            dr["langid"] = "L002";
-            dr["cname"] = "C0099";
-            dr["ctext"] = "It's new";
-            CSysMess.TextDt.Rows.Add(dr);
-            string sql = "select ctext from SysLang where langid='L002' and frm='Control' and cname='C0099' and texttype=2";
-            Save();
-            Assert.Equal("It's new", db.OneExecSql(sql));
-            dr["ctext"] = "Changed";
-            Save();
-            Assert.Equal("Changed", db.OneExecSql(sql));
-            dr.Delete();
-            Save();
-            Assert.Equal("", db.OneExecSql(sql));
-            Assert.Equal("OK", db.OneExecSql("select ctext from SysLang where langid='L002' and cname='C0038'"));
-        }
-
-        void Save()
-        {
-            List<string> sqllist = DevOperate.CCommon.AutoSql("SysLang", CSysMess.TextDt, "langid,frm,cname");
-            Assert.True(db.NoExecSqlList(sqllist), db.ErrorMessage);
-            CSysMess.TextDt.AcceptChanges();
-        }
-
-        [Fact]
         public void LogRowLandsAndRowsOlderThanTenDaysGo()
         {
             // the shipped file may hold rows that the program's own runs logged

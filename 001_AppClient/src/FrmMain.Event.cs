@@ -213,8 +213,6 @@ namespace AppClient
         {
             pnl_top.Enabled = enable;
             pnl_eq.Enabled = enable;
-            btn_File.Enabled = enable;
-            btn_SaveAll.Enabled = enable;
         }
 
         #region

@@ -72,8 +72,8 @@ namespace AppClient
             //创建出厂
             _fac = new DevFactory();
             _fac.DevUint = CSysMess.CurDevRow["unit"].ToString();
-            _fac.PresetNames = new string[8];
-            _fac.Presets = new DevArchive[8];
+            _fac.PresetNames = new string[dm.PresetFlag.Length];
+            _fac.Presets = new DevArchive[dm.PresetFlag.Length];
             _fac.ProId = Convert.ToUInt32(CSysMess.CurDevRow["proid"].ToString());
             _fac.Presets[0] = AppCommon.BuildArchive(CSysMess.CurDevRow);
             _fac.Presets[1] = dm.Aarhive[1];
@@ -470,6 +470,7 @@ namespace AppClient
                 item.Checked = item.Name.Contains(CSysMess.SysLang);
             }
             this.ts_Load.Text = AppCommon.GetText("C0049");
+            this.ts_LoadAll.Text = AppCommon.GetText("C0051");
             this.ts_Save.Text = AppCommon.GetText("C0050");
             this.ts_SaveAs.Text = AppCommon.GetText("C0017");
             this.ts_FirUpdate.Text = AppCommon.GetText("C0053");

@@ -28,11 +28,11 @@ namespace AppClient
         internal static void Start(string[] args)
         {
             CSysMess.IsAdmin = Array.IndexOf(args, "/admin") >= 0;
-            AppCommon.InitiSystemSet();
             //数据库与设备描述在程序目录
             string dir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\') + "\\";
             CSysMess.DBConnecting = DbOpt.GetDBTypeString("", dir + "Data.mdb", "", "", DataBaseUseType.Access);
             CSysMess.DB = new DbOleCtrl(CSysMess.DBConnecting);
+            AppCommon.InitiSystemSet();
             CSysMess.TextDt = CSysMess.DB.ExecSql("select * from SysLang where langid='" + CSysMess.SysLang + "' order by cname", true);
             string dataDir = dir + "data\\";
             CSysMess.DevListDt = DevOperate.CCommon.XmlStrToDt(File.ReadAllText(dataDir + "DevListDt.xml"));

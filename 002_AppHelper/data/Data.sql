@@ -6,18 +6,18 @@ BEGIN;
 
 -- 界面文本：texttype=1 窗体及控件标题（frm=窗体名，cname=控件名），texttype=2 文本代码
 -- （C代码在frm='Control'，M/T代码在frm='FrmMessBox'）
-CREATE TABLE SysLang (langid TEXT, frm TEXT, cname TEXT, ctype TEXT, ctext MEMO, tptext TEXT DEFAULT '',
+CREATE TABLE SysLang (langid TEXT, frm TEXT, cname TEXT, ctype TEXT, ctext LONGTEXT, tptext TEXT DEFAULT '',
   lbltext TEXT DEFAULT '', texttype INTEGER, PRIMARY KEY (langid, frm, cname));
 -- 默认参数表
 CREATE TABLE Param (proid TEXT, module TEXT, parmname TEXT, chntype TEXT, datatype TEXT, minvalue TEXT,
-  maxvalue TEXT, fixedval MEMO, valrange TEXT, defvalue MEMO, step TEXT, unit TEXT, enable TEXT, rem TEXT,
+  maxvalue TEXT, fixedval LONGTEXT, valrange TEXT, defvalue LONGTEXT, step TEXT, unit TEXT, enable TEXT, rem TEXT,
   PRIMARY KEY (proid, module, parmname, chntype));
 -- 模块地址表
 CREATE TABLE ModIndex (proid TEXT, mdindex INTEGER, module TEXT, channel TEXT, xh INTEGER, PRIMARY KEY (proid, mdindex));
 -- 用户（加密文本）
 CREATE TABLE sysuser (userid TEXT PRIMARY KEY, enname TEXT, chname TEXT, pw TEXT, def TEXT, errnum TEXT);
 -- 通讯日志
-CREATE TABLE Log (occdate DATETIME, timeout INTEGER, send MEMO, rec MEMO, exc MEMO);
+CREATE TABLE Log (occdate DATETIME, timeout INTEGER, send LONGTEXT, rec LONGTEXT, exc LONGTEXT);
 -- 恢复出厂设置：各输出的位置(site 0前置 1中置 2环绕)、左右(side 1左 2右)、喇叭类型(speak)
 CREATE TABLE OutSet (proid TEXT, way INTEGER, chn TEXT, site BYTE, side BYTE, speak BYTE);
 -- 恢复出厂设置：各喇叭类型的高通/低通（bp 1=旁通，s 滤波类型序号，hp/lp 频率Hz）
@@ -67,6 +67,7 @@ INSERT INTO SysLang (langid, frm, cname, ctype, ctext, texttype) VALUES
   ('L001', 'Control', 'C0046', 'MessageBox', '未联机', 2), ('L002', 'Control', 'C0046', 'MessageBox', 'Offline', 2),
   ('L001', 'Control', 'C0049', 'MessageBox', '打开', 2), ('L002', 'Control', 'C0049', 'MessageBox', 'Open', 2),
   ('L001', 'Control', 'C0050', 'MessageBox', '保存', 2), ('L002', 'Control', 'C0050', 'MessageBox', 'Save', 2),
+  ('L001', 'Control', 'C0051', 'MessageBox', '打开全部', 2), ('L002', 'Control', 'C0051', 'MessageBox', 'Load All', 2),
   ('L001', 'Control', 'C0053', 'MessageBox', '固件升级', 2), ('L002', 'Control', 'C0053', 'MessageBox', 'Firmware Update', 2),
   ('L001', 'Control', 'C0054', 'MessageBox', '退出', 2), ('L002', 'Control', 'C0054', 'MessageBox', 'Exit', 2),
   ('L001', 'Control', 'C0055', 'MessageBox', '连接', 2), ('L002', 'Control', 'C0055', 'MessageBox', 'Connect', 2),
@@ -116,6 +117,7 @@ INSERT INTO SysLang (langid, frm, cname, ctype, ctext, texttype) VALUES
   ('L001', 'FrmMessBox', 'M0054', 'MessageBox', '登录密码不正确！', 2), ('L002', 'FrmMessBox', 'M0054', 'MessageBox', 'The login password is wrong!', 2),
 
   ('L001', 'FrmMain', 'btn_File', 'AppControl.MyImageButton', '文件', 1), ('L002', 'FrmMain', 'btn_File', 'AppControl.MyImageButton', 'File', 1),
+  ('L001', 'FrmMain', 'btn_SaveAll', 'AppControl.MyImageButton', '保存全部', 1), ('L002', 'FrmMain', 'btn_SaveAll', 'AppControl.MyImageButton', 'Save All', 1),
   ('L001', 'Frm002', 'myLable1', 'AppControl.MyLable', '旁通', 1), ('L002', 'Frm002', 'myLable1', 'AppControl.MyLable', 'Bypass', 1),
   ('L001', 'Frm002', 'myLable2', 'AppControl.MyLable', '复位', 1), ('L002', 'Frm002', 'myLable2', 'AppControl.MyLable', 'Reset', 1),
   ('L001', 'Frm002', 'btn_Qvalue', 'AppClient.SelectButton', 'Q', 1), ('L002', 'Frm002', 'btn_Qvalue', 'AppClient.SelectButton', 'Q', 1),

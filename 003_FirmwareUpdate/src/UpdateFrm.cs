@@ -190,6 +190,7 @@ namespace FirmwareUpdate
         /// </summary>
         void ReadBinMess()
         {
+            _binData = null;
             try
             {
                 CCommon.LangType = dt.Rows[0]["langtype"].ToString();

@@ -432,7 +432,7 @@ namespace DevOperate
                             col = col + dbDt.Columns[i].ColumnName + "='" + SqlText(dr[dbDt.Columns[i].ColumnName]) + "',";
                         }
                     }
-                    if (col == "") return null;
+                    if (col == "") continue;
                     lsSql.Add("update " + tbname + " set " + col.Trim(',') + " where " + val);
                 }
 

@@ -70,7 +70,7 @@ namespace DevOperate
                     inf.DevVer.Rev2 = (byte)w[8];
                     inf.DevVer.Rev3 = (byte)w[9];
                     inf.DevDate = w[10].ToString();
-                    SetOnline(key, dm);
+                    // 联机由 InitiEvents 的协议版本与密码检查决定
                     if (InitiEvents != null) InitiEvents(key, bm, inf);
                     return;
                 case FrameBuild.LinkTest:

@@ -119,6 +119,8 @@ namespace DevOperate
                                     retry = false;
                                     break;
                             }
+                            // 未联机（未通过版本与密码检查）时只发送搜索设备帧
+                            if (bm.FunIndex != FrameBuild.FindDevice && !IsOnline(key)) continue;
                             if (UsbPort.SpecifiedDevice == null) USBConect();
                             bool success = WriteRead(key, df, bm.FunIndex, timeout) || (retry && WriteRead(key, df, bm.FunIndex, timeout));
                             if (!success)

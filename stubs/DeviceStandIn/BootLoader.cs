@@ -6,6 +6,7 @@
  * 0x0102 carries the blocks (block number, byte count, bytes in words, at most 128 bytes) and
  * 0x0100 with AskId 1 ends it: the blocks must add up to the announced length, else BadImage.
  * A finished transfer (erasing the application data when asked) restarts into the application.
+ * Every boot loader frame carries the firmware's product id: another product's gets WrongProduct.
  */
 using System;
 
@@ -15,6 +16,8 @@ namespace DeviceStandIn
     {
         /// <summary>Error code: the blocks do not match the announced length</summary>
         public const uint BadImage = 4;
+        /// <summary>Error code: the firmware is for another product</summary>
+        public const uint WrongProduct = 5;
 
         bool _loader, _restart, _erase;
         uint _announced, _received, _nextBlock;

@@ -89,6 +89,8 @@ namespace DeviceStandIn
                 reply = new uint[] { BadFrame };
             else if (!Handlers.ContainsKey(fun))
                 reply = new uint[] { UnknownCommand };
+            else if (fun >= 0x0100 && fun <= 0x0103 && BitConverter.ToUInt32(frame, 4) != ProId)
+                reply = new uint[] { WrongProduct };
             else
             {
                 uint[] payload = new uint[len];
