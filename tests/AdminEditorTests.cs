@@ -39,17 +39,12 @@ namespace Tests
         }
 
         /// <summary>
-        /// Presses a button through its click handler; the handler's message box ("保存成功！") is
-        /// closed by a timer that ticks inside the box's modal loop.
+        /// Presses a button through its click handler; its message box ("保存成功！") is answered
+        /// and its file dialog gets the file
         /// </summary>
-        static void Press(Form f, string handler)
+        static void Press(Form f, string handler, string file = null)
         {
-            using (Timer t = new Timer { Interval = 100 })
-            {
-                t.Tick += (s, e) => { foreach (Form o in Application.OpenForms.Cast<Form>().Where(o => o != f && o.Modal).ToArray()) o.Close(); };
-                t.Start();
-                f.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { f, EventArgs.Empty });
-            }
+            DialogAnswerer.Press(f, handler, file);
         }
 
         static DataTable Grid(Form f)
@@ -80,13 +75,14 @@ namespace Tests
                 // rows come in Added, as the Excel import leaves them
                 Grid(f).Rows.Add("F", "4278845955", "GAIN", "Gain", "Out", "float", "-60", "12", "", "-60,12", "0", "0.1", "dB", "1", "gain");
                 Press(f, "btn_Save_Click");
-                Grid(f).Rows[0]["defvalue"] = "-10";
+                // a number typed as text keeps its form
+                Grid(f).Rows[0]["defvalue"] = "0.50";
                 Press(f, "btn_Save_Click");
             }
             using (FrmParam f = new FrmParam())
             {
                 f.Show();
-                Assert.Equal("-10", Grid(f).Rows[0]["defvalue"]);
+                Assert.Equal("0.50", Grid(f).Rows[0]["defvalue"]);
             }
         }
 
@@ -123,6 +119,43 @@ namespace Tests
                 Press(f, "btn_Save_Click");
             }
             Assert.Equal("Test", db.OneExecSql("select ctext from SysLang where langid='L002' and frm='Control' and cname='C0999' and texttype=2"));
+        }
+
+        [Fact]
+        public void AdminEditorLanguageSetb_save_after_ticking_rows_writes_the_edited_text()
+        {
+            using (FrmLanguageSetb f = new FrmLanguageSetb("FrmMessBox"))
+            {
+                f.Show();
+                // 全选 on and off changes every listed row in the select column only
+                CheckBox all = (CheckBox)f.Controls.Find("Select_AllRow", true)[0];
+                all.Checked = true;
+                all.Checked = false;
+                CSysMess.TextDt.Select("frm='FrmMessBox' and cname='M0002'")[0]["ctext"] = "All done";
+                Press(f, "btn_Save_Click");
+            }
+            Assert.Equal("All done", db.OneExecSql("select ctext from SysLang where langid='L002' and frm='FrmMessBox' and cname='M0002'"));
+        }
+
+        [Fact]
+        public void AdminEditorModIndex_xml_export_writes_the_ticked_rows()
+        {
+            Assert.True(db.NoExecSqlList(new List<string> { "insert into ModIndex values ('4278845955', 3, 'PEQ', 'Out0', 1)",
+                "insert into ModIndex values ('4278845955', 4, 'DELAY', 'Out1', 2)" }), db.ErrorMessage);
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+            try
+            {
+                using (FrmModIndex f = new FrmModIndex())
+                {
+                    f.Show();
+                    Grid(f).Select("module='DELAY'")[0]["SelectBox"] = "T";
+                    Press(f, "btn_Xml_Click", file);
+                }
+                string xml = File.ReadAllText(file);
+                Assert.Contains(">DELAY<", xml);
+                Assert.DoesNotContain(">PEQ<", xml);
+            }
+            finally { File.Delete(file); }
         }
     }
 }

@@ -22,6 +22,8 @@ namespace Tests
         public readonly Server Server;
         public readonly Device Device;
         public FrmMain Main;
+        /// <summary>The gain page's Out1 once the read at connect is done</summary>
+        public float ConnectedOut1;
         /// <summary>
         /// Mono posts every BackgroundWorker's completion to one control, made on the first thread
         /// that used WinForms in this process (maybe another test's); while FrmMain runs it is
@@ -65,6 +67,7 @@ namespace Tests
             Assert.Null(error);
             // online, and the read of every parameter finished (its progress bar closed)
             Assert.True(WaitFor(() => read && ((DevMess)CSysMess.CurDevRow["mess"]).Online && !Main.Controls.ContainsKey("FrmBar")));
+            ConnectedOut1 = Ui(() => ((LevelBar)Find("Frm004", "Out1")).Value);
         }
 
         public static uint Bits(float f) { return BitConverter.ToUInt32(BitConverter.GetBytes(f), 0); }
@@ -126,6 +129,56 @@ namespace Tests
         }
     }
 
+    /// <summary>
+    /// Answers the program's modal dialogs while it lives, from a timer on the thread that makes
+    /// it (ticking inside their modal loops): act handles a form first; a file dialog gets the
+    /// file once (then it is cancelled); every other box is answered Yes.
+    /// </summary>
+    public sealed class DialogAnswerer : IDisposable
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+        readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer { Interval = 100 };
+        string _file;
+
+        public DialogAnswerer(string file = null, Func<Form, bool> act = null)
+        {
+            _file = file;
+            _timer.Tick += (s, e) =>
+            {
+                foreach (Form o in Application.OpenForms.Cast<Form>().Where(o => o.Modal).ToArray())
+                {
+                    if (act != null && act(o)) continue;
+                    FieldInfo owner = o.GetType().GetField("owner", Any);
+                    if (owner != null && owner.GetValue(o) is FileDialog d)
+                    {
+                        if (_file == null) { o.Close(); continue; }
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(d)).Text = _file;
+                        _file = null;
+                        // pressed after this tick, so that a box it shows gets ticks too
+                        o.BeginInvoke(new Action(((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(d)).PerformClick));
+                    }
+                    else o.DialogResult = DialogResult.Yes;
+                }
+            };
+            _timer.Start();
+        }
+
+        /// <summary>
+        /// Runs a click handler of the form with its dialogs answered
+        /// </summary>
+        public static object Press(Form f, string handler, string file = null, Func<Form, bool> act = null)
+        {
+            using (new DialogAnswerer(file, act)) return Call(f, handler);
+        }
+
+        public static object Call(Form f, string handler, object sender = null)
+        {
+            return f.GetType().GetMethod(handler, Any).Invoke(f, new object[] { sender, EventArgs.Empty });
+        }
+
+        public void Dispose() { _timer.Dispose(); }
+    }
+
     public class AppClientTests : IClassFixture<AppClientProgram>
     {
         private readonly AppClientProgram _p;
@@ -133,43 +186,24 @@ namespace Tests
         public AppClientTests(AppClientProgram p) { _p = p; }
 
         /// <summary>
-        /// Runs a handler of the form on the UI thread; a timer that ticks inside its modal loops
-        /// answers every message box Yes and accepts a file dialog with the file
+        /// Runs a handler of the form on the UI thread with its dialogs answered (DialogAnswerer);
+        /// with until, the answers go on until the flow it started is done and no dialog is open
         /// </summary>
-        void Answer(Form f, string handler, string file = null)
+        void Answer(Form f, string handler, string file = null, Func<bool> until = null, Func<Form, bool> act = null, object sender = null)
         {
-            _p.Ui(() =>
+            DialogAnswerer answers = _p.Ui(() => new DialogAnswerer(file, act));
+            try
             {
-                using (System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 100 })
-                {
-                    t.Tick += (s, e) =>
-                    {
-                        foreach (Form o in Application.OpenForms.Cast<Form>().Where(o => o.Modal).ToArray())
-                        {
-                            FieldInfo owner = o.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic);
-                            if (owner != null && owner.GetValue(o) is FileDialog d)
-                            {
-                                // a dialog still open after the file was given is cancelled
-                                if (file == null) { o.Close(); continue; }
-                                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(d)).Text = file;
-                                file = null;
-                                // pressed after this tick, so that a box it shows gets ticks too
-                                o.BeginInvoke(new Action(((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(d)).PerformClick));
-                            }
-                            else o.DialogResult = DialogResult.Yes;
-                        }
-                    };
-                    t.Start();
-                    return f.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
-                }
-            });
+                _p.Ui(() => DialogAnswerer.Call(f, handler, sender));
+                if (until != null) Assert.True(_p.WaitFor(() => until() && !Application.OpenForms.Cast<Form>().Any(o => o.Modal)));
+            }
+            finally { _p.Ui(() => { answers.Dispose(); return 0; }); }
         }
 
         [Fact]
         public void AppClient_connect_reads_device_value_into_gain_page()
         {
-            LevelBar bar = (LevelBar)_p.Find("Frm004", "Out1");
-            Assert.Equal(-6f, _p.Ui(() => bar.Value), 1);
+            Assert.Equal(-6f, _p.ConnectedOut1, 1);
         }
 
         [Fact]
@@ -229,6 +263,7 @@ namespace Tests
             _p.Device.Handlers[(ushort)CmdType.CMDSET_GLOBAL_SAVE_PRESET](new uint[1 + FrameBuild.NameSize / 4].Select((w, i) => i == 0 ? 5u : 0u).ToArray());
             _p.Device.Handlers[0x05](new uint[] { index, 0, AppClientProgram.Bits(0f), 0, 0 });
             mess.PresetFlag[5] = 1;
+            mess.ArchiveNames[5] = "POS4";
             Frm009 frm = _p.Ui(() => { Frm009 f = new Frm009(); f.Show(); return f; });
             _p.Ui(() =>
             {
@@ -358,6 +393,204 @@ namespace Tests
             _p.Server.Start();
             LevelBar bar = (LevelBar)_p.Find("Frm004", "Out5");
             Assert.True(_p.WaitFor(() => online() && !connect.Enabled && !_p.Main.Controls.ContainsKey("FrmBar") && Math.Abs(bar.Value + 9f) < 0.01f));
+        }
+
+        [Fact]
+        public void AppClient_save_all_to_file_and_load_all_restores_every_preset_slot()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + "." + CSysMess.CurDevRow["unit"] + "Sets");
+            DevMess mess = (DevMess)CSysMess.CurDevRow["mess"];
+            uint index = mess.GainList["Out6"].DevModule.Index;
+            Func<uint, uint> slot = n => _p.Device.Handlers[FrameBuild.GetParam](new uint[] { index, n })[3];
+            Action<uint, float> store = (n, db) =>
+            {
+                _p.Device.Handlers[0x05](new uint[] { index, n, AppClientProgram.Bits(db), 0, 0 });
+                _p.Device.Handlers[(ushort)CmdType.CMDSET_GLOBAL_COPY_PRESET](new uint[] { n, (uint)OpFlag.OVER });
+            };
+            // POS1 and POS8 of the device hold -4 and -8 dB on Out6; the client knows both slots
+            // as a write on Frm003 leaves them
+            store(2, -4f);
+            store(9, -8f);
+            mess.PresetFlag[2] = mess.PresetFlag[9] = 1;
+            mess.ArchiveNames[2] = "POS1";
+            mess.ArchiveNames[9] = "POS8";
+            try
+            {
+                Answer(_p.Main, "btn_SaveAll_Click", file, () => File.Exists(file) && !_p.Main.Controls.ContainsKey("FrmBar"));
+                store(2, 0f);
+                store(9, 0f);
+                Answer(_p.Main, "ts_LoadAll_Click", file, () => !_p.Main.Controls.ContainsKey("FrmBar"));
+                Assert.Equal(AppClientProgram.Bits(-4f), slot(2));
+                Assert.Equal(AppClientProgram.Bits(-8f), slot(9));
+            }
+            finally { File.Delete(file); }
+        }
+
+        [Fact]
+        public void AppClient_factory_reset_online_brings_a_changed_gain_back_to_its_default()
+        {
+            DevMess mess = (DevMess)CSysMess.CurDevRow["mess"];
+            uint index = mess.GainList["Out7"].DevModule.Index;
+            _p.Device.Handlers[0x05](new uint[] { index, 0, AppClientProgram.Bits(-5f), 0, 0 });
+            mess.GainList["Out7"].Gain.Value = -5f;
+            Answer(_p.Main, "ts_Reset_Click", until: () => !_p.Main.Controls.ContainsKey("FrmBar"));
+            Assert.Equal(AppClientProgram.Bits(0f), _p.Device.Handlers[FrameBuild.GetParam](new uint[] { index, 0 })[3]);
+            LevelBar bar = (LevelBar)_p.Find("Frm004", "Out7");
+            Assert.Equal(0f, _p.Ui(() => bar.Value));
+        }
+
+        [Fact]
+        public void AppClient_about_shows_the_hardware_version_and_date_the_device_reported()
+        {
+            // discovery reply: ..., hardware version (words 7-9), date
+            uint[] inf = _p.Device.Handlers[FrameBuild.FindDevice](new uint[0]);
+            string shown = null;
+            Answer(_p.Main, "ts_About_Click", act: o =>
+            {
+                if (!(o is FrmAbout)) return false;
+                shown = o.Controls.Find("lbl_HwVer", true)[0].Text;
+                o.Close();
+                return true;
+            });
+            Assert.Equal(inf[7] + "." + inf[8] + "." + inf[9] + "  Date: " + inf[10], shown);
+        }
+
+        [Fact]
+        public void AppClient_link_on_Frm001_syncs_eq_to_the_other_side_and_edits_reach_both()
+        {
+            Frm001 frm001 = (Frm001)_p.Ui(() => _p.Main.Controls.Find("Frm001", true)[0]);
+            string a = frm001.Chn, b = a == "Out1" ? "Out2" : "Out1";
+            DevMess mess = (DevMess)CSysMess.CurDevRow["mess"];
+            mess.PeqList[a][4].Peq.Gain = 6f;
+            bool pressed = false;
+            try
+            {
+                // LINK of the other side; Frm006 copies left to right on OK
+                Answer(frm001, "link_Click", sender: _p.Find("Frm001", "link_" + b), act: o =>
+                {
+                    if (!(o is Frm006)) return false;
+                    if (!pressed) o.BeginInvoke(new Action(((Button)o.Controls.Find("btn_Ok", true)[0]).PerformClick));
+                    pressed = true;
+                    return true;
+                });
+                Assert.Contains(a + "_" + b, AppCommon.AmLink);
+                Assert.Equal(6f, mess.PeqList[b][4].Peq.Gain);
+                Assert.True(_p.DeviceHolds(mess.PeqList[b][4]));
+                // a band moved on one side reaches the linked side on the device
+                EqControl eqc = (EqControl)_p.Find("Frm002", "eqc_3");
+                Control frm002 = _p.Ui(() => _p.Main.Controls.Find("Frm002", true)[0]);
+                _p.Ui(() =>
+                {
+                    eqc.Gain = -4.5f;
+                    return frm002.GetType().GetMethod("eqc_BarMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm002, new object[] { eqc, null });
+                });
+                Assert.Equal(-4.5f, mess.PeqList[b][3].Peq.Gain);
+                Assert.True(_p.DeviceHolds(mess.PeqList[b][3]));
+            }
+            finally { _p.Ui(() => { AppCommon.AmLink.Clear(); return 0; }); }
+        }
+
+        [Fact]
+        public void AppClient_preset_deleted_in_Frm009_is_cleared_on_device_and_page()
+        {
+            DevMess mess = (DevMess)CSysMess.CurDevRow["mess"];
+            // slot 6 (POS5) is stored on the device and known to the client
+            _p.Device.Handlers[(ushort)CmdType.CMDSET_GLOBAL_COPY_PRESET](new uint[] { 6, (uint)OpFlag.OVER });
+            mess.PresetFlag[6] = 1;
+            Frm003 frm003 = (Frm003)_p.Ui(() => _p.Main.Controls.Find("Frm003", true)[0]);
+            SelectButton pos5 = (SelectButton)_p.Find("Frm003", "P_6");
+            Assert.True(_p.Ui(() => { frm003.RefreshForm(); return pos5.IsEnabled && pos5.Selected; }));
+            bool chosen = false;
+            Answer(frm003, "btn_Del_Click", act: o =>
+            {
+                if (!(o is Frm009)) return false;
+                if (!chosen)
+                {
+                    ((ComboBox)o.Controls.Find("cob_Load", true)[0]).SelectedValue = 6;
+                    o.BeginInvoke(new Action(((Button)o.Controls.Find("btn_Del", true)[0]).PerformClick));
+                }
+                chosen = true;
+                return true;
+            });
+            Assert.Equal(0, mess.PresetFlag[6]);
+            Assert.False(_p.Ui(() => pos5.IsEnabled));
+            // preset info: error, current, boot, slot flags
+            Func<uint> flags = () => _p.Device.Handlers[(ushort)CmdType.CMDSET_GLOBAL_GET_PRESETINFO](new uint[0])[3];
+            for (int i = 0; i < 50 && (flags() & (1u << 6)) != 0; i++) Thread.Sleep(100);
+            Assert.Equal(0u, flags() & (1u << 6));
+        }
+
+        [Fact]
+        public void AppClient_login_cancelled_leaves_device_offline_and_writes_nothing()
+        {
+            Func<DevMess> mess = () => (DevMess)CSysMess.CurDevRow["mess"];
+            FieldInfo stop = typeof(FrmMain).GetField("_stop", BindingFlags.Instance | BindingFlags.NonPublic);
+            _p.Device.Handlers[0x27](new uint[] { 0, BitConverter.ToUInt32(System.Text.Encoding.UTF8.GetBytes("pw12"), 0), 0 });
+            bool asked = false, onlineWhileAsked = false;
+            try
+            {
+                // File > Connect while offline, Close on the login dialog, until the broadcasts stop
+                _p.Ui(() => mess().Online = false);
+                Answer(_p.Main, "ts_Connect_Click", until: () => asked && (bool)stop.GetValue(_p.Main), act: o =>
+                {
+                    if (!(o is Frm010)) return false;
+                    if (!asked) o.BeginInvoke(new Action(((Button)o.Controls.Find("btn_Close", true)[0]).PerformClick));
+                    onlineWhileAsked |= mess().Online;
+                    asked = true;
+                    return true;
+                });
+                Assert.False(onlineWhileAsked);
+                Assert.False(mess().Online);
+                Assert.Equal(AppCommon.GetText("C0046"), _p.Ui(() => _p.Main.Controls.Find("lbl_State", true)[0].Text));
+                // a gain typed on the GAIN page afterwards does not reach the device
+                LevelBar bar = (LevelBar)_p.Find("Frm004", "Out0");
+                Control frm004 = _p.Ui(() => _p.Main.Controls.Find("Frm004", true)[0]);
+                Func<uint> gain = () => _p.Device.Handlers[FrameBuild.GetParam](new uint[] { mess().GainList["Out0"].DevModule.Index, 0 })[3];
+                uint before = gain();
+                _p.Ui(() =>
+                {
+                    bar.Value = -11f;
+                    return frm004.GetType().GetMethod("level_BarMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm004, new object[] { bar, null });
+                });
+                Thread.Sleep(2000);
+                Assert.False(mess().Online);
+                Assert.Equal(before, gain());
+            }
+            finally
+            {
+                _p.Device.Handlers[0x27](new uint[] { 0, 0, 0 });
+                Answer(_p.Main, "ts_Connect_Click", until: () => mess().Online && !_p.Main.Controls.ContainsKey("FrmBar"));
+            }
+        }
+
+        [Fact]
+        public void AppClient_device_lost_during_the_read_leaves_connect_reachable_and_a_new_read_enables_the_pages()
+        {
+            FieldInfo stop = typeof(FrmMain).GetField("_stop", BindingFlags.Instance | BindingFlags.NonPublic);
+            ToolStripItem connect = (ToolStripItem)typeof(FrmMain).GetField("ts_Connect", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_p.Main);
+            Control file = _p.Ui(() => _p.Main.Controls.Find("btn_File", true)[0]);
+            Control top = _p.Ui(() => _p.Main.Controls.Find("pnl_top", true)[0]);
+            Control eq = _p.Ui(() => _p.Main.Controls.Find("pnl_eq", true)[0]);
+            Device.Handler read = _p.Device.Handlers[FrameBuild.GetParam];
+            int reads = 0;
+            // the device goes away at the tenth parameter read after File > Connect
+            _p.Device.Handlers[FrameBuild.GetParam] = p =>
+            {
+                if (++reads == 10) _p.Server.Stop();
+                return read(p);
+            };
+            try
+            {
+                _p.Ui(() => ((DevMess)CSysMess.CurDevRow["mess"]).Online = false);
+                Answer(_p.Main, "ts_Connect_Click", until: () => reads >= 10 && (bool)stop.GetValue(_p.Main));
+                Assert.True(_p.Ui(() => file.Enabled && connect.Enabled && !top.Enabled));
+            }
+            finally
+            {
+                _p.Device.Handlers[FrameBuild.GetParam] = read;
+                _p.Server.Start();
+            }
+            Answer(_p.Main, "ts_Connect_Click", until: () => ((DevMess)CSysMess.CurDevRow["mess"]).Online && !_p.Main.Controls.ContainsKey("FrmBar") && top.Enabled && eq.Enabled);
         }
     }
 }

@@ -62,21 +62,29 @@ namespace Tests
         }
 
         /// <summary>
-        /// Writes a .bin (product id, summary length, GB2312 summary, image), drops it on the form
-        /// and presses Start; returns the log once it holds the end message or an error.
+        /// Writes a .bin (product id, summary length, GB2312 summary, image) and drops it on the form
         /// </summary>
-        string Run(int imageLength)
+        void Drop(int imageLength, int summaryLength = -1)
         {
             byte[] summary = Encoding.GetEncoding("gb2312").GetBytes("修正均衡器 F");
             byte[] image = Enumerable.Range(0, imageLength).Select(i => (byte)(i * 7)).ToArray();
             using (BinaryWriter w = new BinaryWriter(File.Create(_bin)))
             {
                 w.Write(4278845955u);
-                w.Write(summary.Length);
+                w.Write(summaryLength < 0 ? summary.Length : summaryLength);
                 w.Write(summary);
                 w.Write(image);
             }
             Call("c_DragDrop", new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { _bin }), 0, 0, 0, DragDropEffects.Link, DragDropEffects.Link));
+        }
+
+        /// <summary>
+        /// Drops a .bin on the form and presses Start; returns the log once it holds the end
+        /// message or an error.
+        /// </summary>
+        string Run(int imageLength)
+        {
+            Drop(imageLength);
             Assert.Equal("修正均衡器 ", Field<RichTextBox>("txt_Update").Text);
             Call("btn_Ok_Click", EventArgs.Empty);
             RichTextBox log = Field<RichTextBox>("txt_Mess");
@@ -132,6 +140,18 @@ namespace Tests
             {
                 UsbDataSend.DevRecData -= drop;
             }
+        }
+
+        [Fact]
+        public void FileThatCannotBeReadIsNotReplacedByThePreviousOne()
+        {
+            Drop(1000);
+            // the second file's summary length runs past its end
+            Drop(100, 5000);
+            bool tip = false;
+            DialogAnswerer.Press(_frm, "btn_Ok_Click", act: o => { tip = true; return false; });
+            Assert.True(tip);
+            Assert.DoesNotContain(CCommon.GetText("C0010"), Field<RichTextBox>("txt_Mess").Text);
         }
     }
 }
