@@ -104,6 +104,28 @@ namespace Tests
             return Ui(() => Main.Controls.Find(form, true)[0].Controls.Find(name, true)[0]);
         }
 
+        /// <summary>
+        /// The first field word that the device holds for the module index in the preset
+        /// </summary>
+        public uint Stored(uint index, uint preset = 0)
+        {
+            return Device.Handlers[FrameBuild.GetParam](new uint[] { index, preset })[3];
+        }
+
+        /// <summary>
+        /// Sets a control of a page on the UI thread, then runs the page's mouse-up handler for it,
+        /// as releasing the control does
+        /// </summary>
+        public void Release(string page, string handler, Control c, Action set)
+        {
+            Control form = Ui(() => Main.Controls.Find(page, true)[0]);
+            Ui(() =>
+            {
+                set();
+                return form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { c, null });
+            });
+        }
+
         public void Dispose()
         {
             const BindingFlags all = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
@@ -210,14 +232,8 @@ namespace Tests
         public void AppClient_gain_moved_on_Frm004_reaches_device()
         {
             LevelBar bar = (LevelBar)_p.Find("Frm004", "Out0");
-            Control frm004 = _p.Ui(() => _p.Main.Controls.Find("Frm004", true)[0]);
-            _p.Ui(() =>
-            {
-                bar.Value = -10f;
-                frm004.GetType().GetMethod("level_BarMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm004, new object[] { bar, null });
-                return 0;
-            });
-            Func<uint> gain = () => _p.Device.Handlers[FrameBuild.GetParam](new uint[] { 1, 0 })[3];
+            _p.Release("Frm004", "level_BarMouseUp", bar, () => bar.Value = -10f);
+            Func<uint> gain = () => _p.Stored(1);
             for (int i = 0; i < 50 && gain() != AppClientProgram.Bits(-10f); i++) Thread.Sleep(100);
             Assert.Equal(AppClientProgram.Bits(-10f), gain());
         }
@@ -226,13 +242,7 @@ namespace Tests
         public void AppClient_eq_band_moved_on_Frm002_reaches_device()
         {
             EqControl eqc = (EqControl)_p.Find("Frm002", "eqc_7");
-            Control frm002 = _p.Ui(() => _p.Main.Controls.Find("Frm002", true)[0]);
-            _p.Ui(() =>
-            {
-                eqc.Gain = 7.5f;
-                frm002.GetType().GetMethod("eqc_BarMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm002, new object[] { eqc, null });
-                return 0;
-            });
+            _p.Release("Frm002", "eqc_BarMouseUp", eqc, () => eqc.Gain = 7.5f);
             ProPeq band = ((DevMess)CSysMess.CurDevRow["mess"]).PeqList["Out0"][7];
             Assert.Equal(7.5f, band.Peq.Gain);
             Assert.True(_p.DeviceHolds(band));
@@ -272,7 +282,7 @@ namespace Tests
             });
             LevelBar bar = (LevelBar)_p.Find("Frm004", "Out2");
             Assert.True(_p.WaitFor(() => mess.BootPreset == 5 && Math.Abs(bar.Value + 12f) < 0.01f));
-            Assert.Equal(AppClientProgram.Bits(-12f), _p.Device.Handlers[FrameBuild.GetParam](new uint[] { index, 0 })[3]);
+            Assert.Equal(AppClientProgram.Bits(-12f), _p.Stored(index));
             _p.Ui(() => { frm.Close(); return 0; });
         }
 
@@ -294,7 +304,7 @@ namespace Tests
                 Answer(_p.Main, "ts_Load_Click", file);
                 LevelBar bar = (LevelBar)_p.Find("Frm004", "Out3");
                 Assert.True(_p.WaitFor(() => !_p.Main.Controls.ContainsKey("FrmBar") && Math.Abs(bar.Value + 3f) < 0.01f));
-                Assert.Equal(AppClientProgram.Bits(-3f), _p.Device.Handlers[FrameBuild.GetParam](new uint[] { index, 0 })[3]);
+                Assert.Equal(AppClientProgram.Bits(-3f), _p.Stored(index));
             }
             finally { File.Delete(file); }
         }
@@ -401,7 +411,7 @@ namespace Tests
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + "." + CSysMess.CurDevRow["unit"] + "Sets");
             DevMess mess = (DevMess)CSysMess.CurDevRow["mess"];
             uint index = mess.GainList["Out6"].DevModule.Index;
-            Func<uint, uint> slot = n => _p.Device.Handlers[FrameBuild.GetParam](new uint[] { index, n })[3];
+            Func<uint, uint> slot = n => _p.Stored(index, n);
             Action<uint, float> store = (n, db) =>
             {
                 _p.Device.Handlers[0x05](new uint[] { index, n, AppClientProgram.Bits(db), 0, 0 });
@@ -434,7 +444,7 @@ namespace Tests
             _p.Device.Handlers[0x05](new uint[] { index, 0, AppClientProgram.Bits(-5f), 0, 0 });
             mess.GainList["Out7"].Gain.Value = -5f;
             Answer(_p.Main, "ts_Reset_Click", until: () => !_p.Main.Controls.ContainsKey("FrmBar"));
-            Assert.Equal(AppClientProgram.Bits(0f), _p.Device.Handlers[FrameBuild.GetParam](new uint[] { index, 0 })[3]);
+            Assert.Equal(AppClientProgram.Bits(0f), _p.Stored(index));
             LevelBar bar = (LevelBar)_p.Find("Frm004", "Out7");
             Assert.Equal(0f, _p.Ui(() => bar.Value));
         }
@@ -478,12 +488,7 @@ namespace Tests
                 Assert.True(_p.DeviceHolds(mess.PeqList[b][4]));
                 // a band moved on one side reaches the linked side on the device
                 EqControl eqc = (EqControl)_p.Find("Frm002", "eqc_3");
-                Control frm002 = _p.Ui(() => _p.Main.Controls.Find("Frm002", true)[0]);
-                _p.Ui(() =>
-                {
-                    eqc.Gain = -4.5f;
-                    return frm002.GetType().GetMethod("eqc_BarMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm002, new object[] { eqc, null });
-                });
+                _p.Release("Frm002", "eqc_BarMouseUp", eqc, () => eqc.Gain = -4.5f);
                 Assert.Equal(-4.5f, mess.PeqList[b][3].Peq.Gain);
                 Assert.True(_p.DeviceHolds(mess.PeqList[b][3]));
             }
@@ -544,14 +549,9 @@ namespace Tests
                 Assert.Equal(AppCommon.GetText("C0046"), _p.Ui(() => _p.Main.Controls.Find("lbl_State", true)[0].Text));
                 // a gain typed on the GAIN page afterwards does not reach the device
                 LevelBar bar = (LevelBar)_p.Find("Frm004", "Out0");
-                Control frm004 = _p.Ui(() => _p.Main.Controls.Find("Frm004", true)[0]);
-                Func<uint> gain = () => _p.Device.Handlers[FrameBuild.GetParam](new uint[] { mess().GainList["Out0"].DevModule.Index, 0 })[3];
+                Func<uint> gain = () => _p.Stored(mess().GainList["Out0"].DevModule.Index);
                 uint before = gain();
-                _p.Ui(() =>
-                {
-                    bar.Value = -11f;
-                    return frm004.GetType().GetMethod("level_BarMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm004, new object[] { bar, null });
-                });
+                _p.Release("Frm004", "level_BarMouseUp", bar, () => bar.Value = -11f);
                 Thread.Sleep(2000);
                 Assert.False(mess().Online);
                 Assert.Equal(before, gain());
