@@ -240,34 +240,43 @@ namespace AppClient
                 }
                 else
                 {
-                    CSysMess.SystemSet = new SystemSet();
-                    CSysMess.SystemSet.AutoScanDevice = true;
-                    CSysMess.SystemSet.AutoSave = false;
-                    CSysMess.SystemSet.OpenLastFile = false;
-                    CSysMess.SystemSet.BaudRate = 115200;
-                    CSysMess.BaudRate = CSysMess.SystemSet.BaudRate;
-                    CSysMess.SystemSet.Port = "";
-                    CSysMess.SystemSet.PersonalColor = 12;
-                    CSysMess.SystemSet.NetWorkColor = 0;
-                    CSysMess.SystemSet.ShowTip = 0;
-                    CSysMess.SystemSet.SysLang = "L002";
-                    CSysMess.SystemSet.AdminPw = "11111111";
-                    CSysMess.SystemSet.AdminName = "admin";
-                    CSysMess.SystemSet.NormalPw = "22222222";
-                    CSysMess.SystemSet.NormalName = "Visitor";
-                    CSysMess.SystemSet.DealersPw = "88888888";
-                    CSysMess.SystemSet.DealersName = "Dealers";
-                    CSysMess.SystemSet.FacUserPw = "99999999";
-                    CSysMess.SystemSet.FacUserName = "Factory";
-                    CSysMess.SysLang = CSysMess.SystemSet.SysLang;
+                    DefaultSystemSet();
                     CCommon.SaveSystemSet();
                 }
             }
             catch (Exception ex)
             {
                 LogHelper.WriteLog(CSysMess.DBConnecting, ex);
+                if (CSysMess.SystemSet == null) DefaultSystemSet();
             }
             #endregion
+        }
+
+        /// <summary>
+        /// 默认系统设置
+        /// </summary>
+        private static void DefaultSystemSet()
+        {
+            CSysMess.SystemSet = new SystemSet();
+            CSysMess.SystemSet.AutoScanDevice = true;
+            CSysMess.SystemSet.AutoSave = false;
+            CSysMess.SystemSet.OpenLastFile = false;
+            CSysMess.SystemSet.BaudRate = 115200;
+            CSysMess.BaudRate = CSysMess.SystemSet.BaudRate;
+            CSysMess.SystemSet.Port = "";
+            CSysMess.SystemSet.PersonalColor = 12;
+            CSysMess.SystemSet.NetWorkColor = 0;
+            CSysMess.SystemSet.ShowTip = 0;
+            CSysMess.SystemSet.SysLang = "L002";
+            CSysMess.SystemSet.AdminPw = "11111111";
+            CSysMess.SystemSet.AdminName = "admin";
+            CSysMess.SystemSet.NormalPw = "22222222";
+            CSysMess.SystemSet.NormalName = "Visitor";
+            CSysMess.SystemSet.DealersPw = "88888888";
+            CSysMess.SystemSet.DealersName = "Dealers";
+            CSysMess.SystemSet.FacUserPw = "99999999";
+            CSysMess.SystemSet.FacUserName = "Factory";
+            CSysMess.SysLang = CSysMess.SystemSet.SysLang;
         }
 
         public static void InitiUser()
@@ -368,16 +377,18 @@ namespace AppClient
                 if (String.IsNullOrEmpty(extension))
                     return null;
                 string strConn = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path + ";Extended Properties='Excel 8.0;HDR=False;IMEX=1'";
-                System.Data.OleDb.OleDbConnection ExcelCon = new System.Data.OleDb.OleDbConnection(strConn);
-                ExcelCon.Open();
-                string sql = "SELECT * FROM  [Sheet1$]";
-                System.Data.OleDb.OleDbDataAdapter ExcelCom = new System.Data.OleDb.OleDbDataAdapter(sql, ExcelCon);
-                DataSet ds = new DataSet();
-                ExcelCom.Fill(ds, "Sheet1");
-                ExcelCon.Close();
-                if (ds == null || ds.Tables.Count <= 0)
-                    return null;
-                return ds.Tables[0];
+                using (System.Data.OleDb.OleDbConnection ExcelCon = new System.Data.OleDb.OleDbConnection(strConn))
+                {
+                    ExcelCon.Open();
+                    string sql = "SELECT * FROM  [Sheet1$]";
+                    System.Data.OleDb.OleDbDataAdapter ExcelCom = new System.Data.OleDb.OleDbDataAdapter(sql, ExcelCon);
+                    DataSet ds = new DataSet();
+                    ExcelCom.Fill(ds, "Sheet1");
+                    ExcelCon.Close();
+                    if (ds == null || ds.Tables.Count <= 0)
+                        return null;
+                    return ds.Tables[0];
+                }
             }
             catch (Exception ex)
             {
@@ -407,7 +418,7 @@ namespace AppClient
             }
             arc.OutDelayList = new ProDelay[dm.OutputNum];
             arc.InGainList = new ProGain[dm.InputNum];
-            arc.OutGainList = new ProGain[dm.GainList.Keys.Count - dm.InputNum];
+            arc.OutGainList = new ProGain[dm.GainList.Keys.Count];
             arc.InPeqCount = dm.InPeqCount;
             arc.InPeqList = new ProPeq[dm.InputNum, dm.InPeqCount];
             arc.OutPeqList = new ProPeq[dm.OutputNum, dm.OutPeqCount];
@@ -444,7 +455,7 @@ namespace AppClient
             {
                 string k = dm.GainList.Keys.ToArray()[i];
                 arc.OutGainList[i] = (ProGain)dm.GainList[k].Clone();
-                if (k == "Main" || k == "Sub")
+                if (k == "Main" || k == "Sub" || dm.InputNames.Keys.Contains(k))
                 {
                     continue;
                 }
