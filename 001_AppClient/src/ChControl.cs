@@ -306,6 +306,10 @@ namespace AppClient
 		private void btn_Link_Click(object sender, EventArgs e)
 		{
 			this.btn_Link.Selected = this._link;
+			if (this._linkClick != null)
+			{
+				this._linkClick(this, e);
+			}
 		}
 
 		private void btn_ChnText_Click(object sender, EventArgs e)
