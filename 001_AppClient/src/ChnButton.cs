@@ -47,7 +47,7 @@ namespace AppClient
 
         public void PerformClick()
         {
-            base.OnClick(EventArgs.Empty);
+            OnClick(EventArgs.Empty);
         }
 
         [
@@ -435,6 +435,16 @@ namespace AppClient
             {
                 if (br != null) ((IDisposable)(br)).Dispose();
             }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && _chFont != null)
+            {
+                _chFont.Dispose();
+                _chFont = null;
+            }
+            base.Dispose(disposing);
         }
 
         public void NotifyDefault(bool value)
