@@ -34,7 +34,7 @@ namespace AppClient
 
         public void PerformClick()
         {
-            base.OnClick(EventArgs.Empty);
+            OnClick(EventArgs.Empty);
         }
 
         private bool _used = false;
@@ -561,7 +561,8 @@ namespace AppClient
 
             foreach (Control ctl in Controls)
             {
-                ctl.MouseDown += new MouseEventHandler(Other_MouseDown);
+                if (ctl != upText)
+                    ctl.MouseDown += new MouseEventHandler(Other_MouseDown);
             }
             btn_Spk.Click += new EventHandler(btn_Spk_Click);
 
