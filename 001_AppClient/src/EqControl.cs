@@ -142,7 +142,9 @@ namespace AppClient
             set
             {
                 this._maxValue = value;
-                tBar.Maximum = Convert.ToInt32(_maxValue * 100f);
+                tBar.Maximum = this._valuetype == ChangeType.Fc
+                    ? Convert.ToInt32(float.Parse(Math.Log10(_maxValue).ToString("0.00000")) * 100000f)
+                    : Convert.ToInt32(_maxValue * 100f);
                 switch (this._valuetype)
                 {
                     case ChangeType.Gain:
@@ -189,7 +191,9 @@ namespace AppClient
             set
             {
                 this._minValue = value;
-                tBar.Minimum = Convert.ToInt32(_minValue * 100f);
+                tBar.Minimum = this._valuetype == ChangeType.Fc
+                    ? Convert.ToInt32(float.Parse(Math.Log10(_minValue).ToString("0.00000")) * 100000f)
+                    : Convert.ToInt32(_minValue * 100f);
                 switch (this._valuetype)
                 {
                     case ChangeType.Gain:
