@@ -363,7 +363,8 @@ namespace AppClient
             form2.RefreshHlp();
             // The frame is not sent here; the timer sends it after its 150 ms interval from the
             // designer. HlpfType records which filter to send, and only the side named at expiry
-            // is sent.
+            // is sent, so a pending send of the other side goes out first.
+            if (tmHlp.Enabled && tmHlp.HlpfType != "H") tmHlp_Elapsed(tmHlp, null);
             tmHlp.HlpfType = "H";
             tmHlp.Enabled = true;
         }
@@ -381,6 +382,7 @@ namespace AppClient
                 mess.LpfList[chn].Hlpf.Fc = mess.LpfList[_chn].Hlpf.Fc;
             }
             form2.RefreshHlp();
+            if (tmHlp.Enabled && tmHlp.HlpfType != "L") tmHlp_Elapsed(tmHlp, null);
             tmHlp.HlpfType = "L";
             tmHlp.Enabled = true;
         }
@@ -951,9 +953,9 @@ namespace AppClient
             if (!this.IsHandleCreated) return;
             this.Invoke(new MethodInvoker(delegate
             {
-                // A nonzero error code stops the chain: no further frame is sent and the main form
-                // stays disabled.
-                if (err != 0) return;
+                // A nonzero error code during a load stops the chain: no further frame is sent and
+                // the load is ended below, re-enabling the main form.
+                if (err != 0 && _isRead) _tempDic.Clear();
                 if (!_isRead) return;
                 var mess = (DevMess)CSysMess.CurDevRow["mess"];
                 FrmMain form1 = null;
