@@ -231,12 +231,16 @@ namespace AppClient
         }
 
         /// <summary>
-        /// Stores the toggled phase and builds its frame immediately. tm_Send is stopped first, so
-        /// a delay change still waiting on the timer is not sent by it.
+        /// Stores the toggled phase and builds its frame immediately. tm_Send is stopped first, and
+        /// a delay change still waiting on the timer is built at once instead.
         /// </summary>
         private void level_MuteButtonClick(object sender, EventArgs e)
         {
-            tm_Send.Enabled = false;
+            if (tm_Send.Enabled)
+            {
+                tm_Send.Enabled = false;
+                tm_Send_Elapsed(tm_Send, null);
+            }
             LevelBar bar = sender as LevelBar;
             DevMess mess = CSysMess.CurDevRow["mess"] as DevMess;
             mess.GainList[bar.Name].Gain.Phase = bar.MuteValue;
