@@ -47,6 +47,7 @@ namespace AppClient
         /// </summary>
         Queue<DataFrame> _tempDic = new Queue<DataFrame>();
         bool _loading = false;
+        string _devKey;
         private void Frm006_Load(object sender, EventArgs e)
         {
             AppCommon.InitilSystemSet(this);
@@ -116,7 +117,8 @@ namespace AppClient
                 bar.BringToFront();
                 // Starts the chain; the device's send queue is keyed by the row's guid, and each
                 // ack for that key sends the next frame.
-                DataSend.DevFrameList[CSysMess.CurDevRow["guid"].ToString()].Enqueue(this._tempDic.Dequeue());
+                this._devKey = CSysMess.CurDevRow["guid"].ToString();
+                DataSend.DevFrameList[this._devKey].Enqueue(this._tempDic.Dequeue());
             }
         }
 
@@ -134,12 +136,19 @@ namespace AppClient
             if (!this.IsHandleCreated) return;
             this.Invoke(new MethodInvoker(delegate()
             {
-                // A nonzero error sends nothing further and leaves _loading set.
-                if (err != 0) return;
                 FrmBar bar = pnl.Controls["FrmBar"] as FrmBar;
                 // Without a bar in pnl no transfer from this form is running, so the ack is
                 // ignored.
                 if (bar == null) return;
+                if (key != this._devKey) return;
+                // A nonzero error sends nothing further, drops the remaining frames and clears _loading.
+                if (err != 0)
+                {
+                    this._tempDic.Clear();
+                    bar.Close();
+                    this._loading = false;
+                    return;
+                }
                 if (this._tempDic.Count == 0)
                 {
                     InitiRefresh();
