@@ -141,9 +141,18 @@ namespace AppClient
             if (!this.IsHandleCreated) return;
             this.Invoke(new MethodInvoker(delegate()
             {
-                // A nonzero error leaves the queue and _isRead as they are and sends nothing
-                // further.
-                if (err != 0) return;
+                // A nonzero error during a load drops the remaining frames, ends the load and
+                // enables the panel again.
+                if (err != 0)
+                {
+                    if (!_isRead) return;
+                    _tempDic.Clear();
+                    _isRead = false;
+                    SetEnable(true);
+                    FrmBar errBar = pnl.Controls["FrmBar"] as FrmBar;
+                    if (errBar != null) errBar.Close();
+                    return;
+                }
                 if (!_isRead) return;
                 DevMess dev = CSysMess.CurDevRow["mess"] as DevMess;
                 FrmBar bar = pnl.Controls["FrmBar"] as FrmBar;
@@ -181,6 +190,7 @@ namespace AppClient
         private void btn_Load_Click(object sender, EventArgs e)
         {
             DevMess dev = CSysMess.CurDevRow["mess"] as DevMess;
+            if (cob_Load.SelectedValue == null) return;
             int presetNo = int.Parse(cob_Load.SelectedValue.ToString());
             if (dev.PresetFlag[presetNo] == 0)
             {
