@@ -45,8 +45,8 @@ namespace AppClient
         #region 按钮事件
         private void btn_Ok_Click(object sender, EventArgs e)
         {
-            // The limit counts trimmed characters, while the text boxes accept up to 20.
-            if (this.txt_New.Text.Trim().Length > 8)
+            // The limit counts UTF-8 bytes of the trimmed text, while the text boxes accept up to 20 characters.
+            if (System.Text.Encoding.GetEncoding("utf-8").GetByteCount(this.txt_New.Text.Trim()) > 8)
             {
                 AppCommon.ShowTips("M0036"/*"预设密码长度不超过8位!"*/);
                 return;
