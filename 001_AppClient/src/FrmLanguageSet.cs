@@ -79,7 +79,7 @@ namespace AppClient
                 return;
             if (MessageBox.Show("是否确认删除所选？", "提问", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                 return;
-            DataRow[] rs = CSysMess.TextDt.Select("SelectBox='T'");
+            DataRow[] rs = CSysMess.TextDt.Select("SelectBox='T' and frm='" + _frm.Name + "' and texttype=1");
             if (rs.Length == 0)
                 return;
             int count = rs.Length;
@@ -102,6 +102,11 @@ namespace AppClient
             else
             {
                 MessageBox.Show("删除失败！");
+                for (int i = 0; i < count; i++)
+                {
+                    if (rs[i].RowState == DataRowState.Deleted)
+                        rs[i].RejectChanges();
+                }
             }
             chl.Items.Clear();
             FindControl(_frm);
@@ -135,12 +140,14 @@ namespace AppClient
         {
             foreach (string value in chl.CheckedItems)
             {
-                Control[] cs=_frm.Controls.Find(value, true);
+                Control[] cs = string.IsNullOrEmpty(value) ? new Control[0] : _frm.Controls.Find(value, true);
                 if (cs.Length == 0 && value == _frm.Name)
                 {
                     AddControl(_frm);
                     continue;
                 }
+                if (cs.Length == 0)
+                    continue;
                 AddControl(cs[0]);
             }
             Binddatagrid();
