@@ -60,6 +60,7 @@ namespace AppClient
             else
             {
                 MessageBox.Show("保存失败！");
+                return;
             }
 
             DialogResult = DialogResult.OK;
