@@ -45,7 +45,7 @@ namespace AppClient
             if (this.datagrid.Rows.Count == 0) return;
             if (MessageBox.Show("是否确认删除所选？", "提问", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != System.Windows.Forms.DialogResult.Yes) return;
 
-            DataRow[] rr = CSysMess.TextDt.Select("SelectBox='T'");
+            DataRow[] rr = CSysMess.TextDt.Select("SelectBox='T' and frm='" + _classname + "' and texttype=2");
             if (rr.Length == 0) return;
 
             int c = rr.Length;
@@ -55,7 +55,11 @@ namespace AppClient
             }
             //更新表
             List<string> sqllist = CCommon.AutoSql("SysLang", CSysMess.TextDt, "langid,frm,cname");
-            if (sqllist == null || sqllist.Count == 0) return;
+            if (sqllist == null || sqllist.Count == 0)
+            {
+                RestoreRows(rr);
+                return;
+            }
 
             //执行sql
             if (CSysMess.DB.NoExecSqlList(sqllist))
@@ -65,7 +69,17 @@ namespace AppClient
             }
             else
             {
+                RestoreRows(rr);
                 MessageBox.Show("删除失败！");
+            }
+        }
+
+        //恢复已标记删除的行
+        private void RestoreRows(DataRow[] rows)
+        {
+            foreach (DataRow row in rows)
+            {
+                if (row.RowState == DataRowState.Deleted) row.RejectChanges();
             }
         }
 
