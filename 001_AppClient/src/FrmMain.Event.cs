@@ -274,6 +274,7 @@ namespace AppClient
                     if (this.bworker.IsBusy)
                     {
                         this.bworker.CancelAsync();
+                        this.manualReset.Set();
                     }
                     this.tm_Broadcast.Enabled = false;
                     CSysMess.IsConnecting = false;
@@ -304,7 +305,10 @@ namespace AppClient
                 FrameBuild.Broadcast(newKey);
                 this.manualReset.WaitOne();
             }
-            catch { }
+            catch (Exception ex)
+            {
+                LogHelper.WriteLog(CSysMess.DBConnecting, ex);
+            }
         }
 
         #endregion
@@ -337,9 +341,10 @@ namespace AppClient
                     this.tm_Broadcast.Enabled = false;
                     DataSend.DevFrameList[CSysMess.CurDevRow["guid"].ToString()].Clear();
                     Frm010 frm = new Frm010(inf);
-                    frm.ShowDialog();
+                    DialogResult dr = frm.ShowDialog();
+                    frm.Dispose();
                     this.tm_Broadcast.Enabled = true;
-                    if (frm.DialogResult != DialogResult.OK)
+                    if (dr != DialogResult.OK)
                     {
                         dm.Online = false;
                         SetState(CSysMess.ProjectDt.Rows[0]["guid"].ToString());
@@ -510,7 +515,7 @@ namespace AppClient
                         _num = 0;
                         this.tm_Broadcast.Enabled = false;
                         CSysMess.IsConnecting = false;
-                        if (this.bworker.IsBusy) this.bworker.CancelAsync();
+                        if (this.bworker.IsBusy) { this.bworker.CancelAsync(); this.manualReset.Set(); }
                     }
                     else
                     {
