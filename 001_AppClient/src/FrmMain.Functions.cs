@@ -129,6 +129,10 @@ namespace AppClient
                     FrmBar fb = this.Controls["FrmBar"] as FrmBar;
                     fb.Maximum = _barCount;
                 }
+                else
+                {
+                    SaveFac(_fac, _savePath);
+                }
                 _presetIndex = 2;
                 for (int i = _presetIndex; i < _fac.Presets.Length; i++)
                 {
