@@ -1,6 +1,6 @@
 /*
  * Shows a prompt whose title and message come from the SysLang table for the current language,
- * falling back to the raw message text when no row matches. InitializeComponent must run first,
+ * falling back to the raw title or message text when no row matches. InitializeComponent must run first,
  * because the later steps reposition, relabel and recolor the controls it creates. The
  * MessageBoxButtons value decides which buttons are visible and where they sit in the bottom
  * panel. Each button stores its DialogResult on the form and closes it, so the caller reads the
@@ -35,7 +35,8 @@ namespace AppClient
             // This is a shared query prefix; each lookup appends its own cname filter, so the
             // title and the message are both read with the same form, type and language filters.
             string sql = "select " + columnNames + " from SysLang where frm='FrmMessBox' and ctype='MessageBox' and texttype=2 and langid='" + EscapeSql(DevOperate.CSysMess.SysLang) + "'";
-            this.Text = DevOperate.CSysMess.DB.OneExecSql(sql + " and cname='" + EscapeSql(title) + "'");
+            string str4 = DevOperate.CSysMess.DB.OneExecSql(sql + " and cname='" + EscapeSql(title) + "'");
+            this.Text = ("" == str4) ? title : str4;
             string str5 = DevOperate.CSysMess.DB.OneExecSql(sql + " and cname='" + EscapeSql(text) + "'");
             // An empty result means no translation row matched, so the message is shown exactly as
             // the caller passed it.
