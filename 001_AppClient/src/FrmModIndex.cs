@@ -146,9 +146,10 @@ namespace AppClient
                 return;
             string Fname = save.FileName;
             string xml = DataFormat.GetXmlData(datast);
-            StreamWriter rtf = new StreamWriter(Fname);
-            rtf.WriteLine(xml);
-            rtf.Close();
+            using (StreamWriter rtf = new StreamWriter(Fname))
+            {
+                rtf.WriteLine(xml);
+            }
 
         }
 
