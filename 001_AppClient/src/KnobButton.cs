@@ -74,9 +74,9 @@ namespace AppClient
             get => _maxValue;
             set
             {
-                if (_maxValue < _minValue)
-                    return;
-                else _maxValue = value;
+                if (value < _minValue)
+                    _minValue = value;
+                _maxValue = value;
                 // After the new maximum is stored, the current value is pulled down to it, so
                 // Value stays within range without raising ValueChanged.
                 if (_value > _maxValue)
@@ -96,9 +96,9 @@ namespace AppClient
             get => _minValue;
             set
             {
-                if (_minValue > _maxValue)
-                    return;
-                else _minValue = value;
+                if (value > _maxValue)
+                    _maxValue = value;
+                _minValue = value;
                 // The current value is raised to the new minimum if it falls below it, which
                 // mirrors the MaxValue setter.
                 if (_value < _minValue)
@@ -227,9 +227,9 @@ namespace AppClient
             base.OnPaint(e);
             Graphics g = e.Graphics;
             g.SmoothingMode = SmoothingMode.AntiAlias;
-            // With MinValue 0 and MaxValue 20 this sum is 20, so Value 10 gives 270*10/20-45 = 90
+            // With MinValue 0 and MaxValue 20 this span is 20, so Value 10 gives 270*10/20-45 = 90
             // degrees, which points the dot straight up. Value 0 gives -45 degrees, lower left.
-            float var = Math.Abs(_maxValue) + Math.Abs(_minValue);
+            float var = _maxValue - _minValue;
             float degree = 270f * (_value - _minValue) / (var) - 45f;
 
             //第一个范围
@@ -276,8 +276,10 @@ namespace AppClient
             }
 
             //绘制背景
-            LinearGradientBrush brush2 = new LinearGradientBrush(imageRect, c1, c2, 45, true);
-            g.FillEllipse(brush2, imageRect);
+            using (LinearGradientBrush brush2 = new LinearGradientBrush(imageRect, c1, c2, 45, true))
+            {
+                g.FillEllipse(brush2, imageRect);
+            }
 
             //旋转之后的样子
             g.TranslateTransform(imageCenter.X, imageCenter.Y);//先平移，然后再旋转 
@@ -295,7 +297,10 @@ namespace AppClient
             // The text is centred by measuring it and offsetting by half the leftover width and
             // height.
             RectangleF textArea = new RectangleF((Width - sf.Width) / 2, (Height - sf.Height) / 2, sf.Width, sf.Height);
-            g.DrawString(text, Font, new SolidBrush(ForeColor), textArea);
+            using (SolidBrush textBrush = new SolidBrush(ForeColor))
+            {
+                g.DrawString(text, Font, textBrush, textArea);
+            }
         }
 
         private void DrawButton(Graphics g, Rectangle bounds, float level)
@@ -347,7 +352,7 @@ namespace AppClient
             cTmpAlpha = Math.Max(cTmpAlpha, 0);
             double cDalpha = (double)(cTmpAlpha - 100) / 100;
 
-            if (cDalpha > 100f)
+            if (cDalpha > 0)
             {
                 cAlpha = 255;
                 cDalpha = 1 - cDalpha;
@@ -415,7 +420,7 @@ namespace AppClient
             {
                 degree += 135;
             }
-            result = (float)(degree * (Math.Abs(MaxValue) + Math.Abs(MinValue))) / 270;
+            result = (float)(degree * (MaxValue - MinValue)) / 270;
             result += MinValue;
             if (result > MaxValue) result = MaxValue;
             if (result < MinValue) result = MinValue;
