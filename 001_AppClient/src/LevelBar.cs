@@ -170,7 +170,7 @@ namespace AppClient
             set 
             {
                 _smallTickFrequency = value;
-                tBar.SmallTickFrequency = Convert.ToInt32(_smallTickFrequency);
+                tBar.SmallTickFrequency = Convert.ToInt32(_smallTickFrequency * 100);
             }
         }
 
@@ -194,7 +194,7 @@ namespace AppClient
         /// <summary>
         /// 指定显示的小数位
         /// </summary>
-        [DefaultValue(0)]
+        [DefaultValue(1)]
         [Category("附加属性")]
         [Description("指定显示的小数位")]    
         public virtual int Places
@@ -218,7 +218,7 @@ namespace AppClient
         /// </summary>
         [Category("附加属性")]
         [Description("刻度最大格步进值")]
-        [DefaultValue(100)]
+        [DefaultValue(1)]
         public int TickLargeStep
         {
             get { return _tickLargeStep; }
@@ -565,6 +565,7 @@ namespace AppClient
             //实现可以通过左右键控制 可以通过方正键
             bool returnValue = true;
             float originValue = _value;
+            float startValue = _value;
             if (msg.Msg == 0x100 || msg.Msg == 0x104)
             {
                 switch (keyData)
@@ -576,7 +577,7 @@ namespace AppClient
                             originValue = _minValue;
                         }
                         Value = originValue;
-                        if (ValueChanged != null)
+                        if (ValueChanged != null && _value != startValue)
                         {
                             ValueChanged(this, new EventArgs());
                         }
@@ -588,7 +589,7 @@ namespace AppClient
                             originValue = _maxValue;
                         }
                         Value = originValue;//给当前值赋新值
-                        if (ValueChanged != null)
+                        if (ValueChanged != null && _value != startValue)
                         {
                             ValueChanged(this, new EventArgs());
                         }
@@ -600,7 +601,7 @@ namespace AppClient
                             originValue = _maxValue;
                         }
                         Value = originValue;
-                        if (ValueChanged != null)
+                        if (ValueChanged != null && _value != startValue)
                         {
                             ValueChanged(this, new EventArgs());
                         }
@@ -612,7 +613,7 @@ namespace AppClient
                             originValue = _minValue;
                         }
                         Value = originValue;
-                        if (ValueChanged != null)
+                        if (ValueChanged != null && _value != startValue)
                         {
                             ValueChanged(this, new EventArgs());
                         }
