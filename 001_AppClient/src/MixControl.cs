@@ -67,6 +67,12 @@ namespace AppClient
         {
             // Removes the previous buttons so that repeated calls, such as one on every resize, do
             // not stack duplicates.
+            foreach (Control old in Controls.Cast<Control>().ToArray())
+            {
+                Font oldFont = old.Font;
+                old.Dispose();
+                oldFont.Dispose();
+            }
             Controls.Clear();
             int margin = 8;
             int X = 0;
@@ -210,6 +216,8 @@ namespace AppClient
             // The arrowhead caps the right end of the line that runs across the vertical middle.
             pen.CustomEndCap = arrow;
             g.DrawLine(pen,0,Height / 2,Width,Height/2);
+            pen.Dispose();
+            arrow.Dispose();
         }
         protected override void OnSizeChanged(EventArgs e)
         {
