@@ -330,7 +330,7 @@ namespace AppClient
         }
         [Category("附加属性")]
         [Description("指定显示的小数位")]
-        [DefaultValue(0)]
+        [DefaultValue(1)]
         public int Places
         {
             get
@@ -442,7 +442,7 @@ namespace AppClient
             }
             set
             {
-                if (_minValue > _maxValue)
+                if (value > _maxValue)
                 {
                     MessageBox.Show("最小值不能大于最大值！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
@@ -451,7 +451,7 @@ namespace AppClient
             }
         }
         [Category("附加属性")]
-        [DefaultValue("")]
+        [DefaultValue("dB")]
         [Description("单位")]
         public string Unit
         {
@@ -1228,7 +1228,7 @@ namespace AppClient
         }
         private void txt_TextChanged(object sender, EventArgs e)
         {
-            base.OnSizeChanged(e);
+            this.OnTextChanged(e);
         }
 
         private void txt_MouseWheel(object sender, MouseEventArgs e)
@@ -1296,7 +1296,7 @@ namespace AppClient
                     }
                     break;
                 case 39:
-                    SendKeys.Send("-{TAB}");
+                    SendKeys.Send("{TAB}");
                     break;
                 case 13:
                     string format = "0.".PadRight(_places + 2, '0');
@@ -1333,7 +1333,7 @@ namespace AppClient
         #region 定时器事件
         private void tm_Tick(object sender, EventArgs e)
         {
-            if (new TimeSpan(DateTime.Now.Ticks - mouseDownTime.Ticks).Milliseconds > 500)
+            if (new TimeSpan(DateTime.Now.Ticks - mouseDownTime.Ticks).TotalMilliseconds > 500)
             {
                 tm.Interval = 20;
             }
