@@ -66,8 +66,8 @@ namespace AppHelper
                 colStr = colStr + "\"" + dt.Columns[k].ColumnName + "\",";
                 coltypeStr = coltypeStr + dt.Columns[k].ColumnName + ":\"" + dt.Columns[k].DataType.Name.ToLower() + "\",";
             }
-            colStr = colStr.Substring(0, colStr.Length - 1);
-            coltypeStr = coltypeStr.Substring(0, coltypeStr.Length - 1);
+            colStr = colStr.TrimEnd(',');
+            coltypeStr = coltypeStr.TrimEnd(',');
 
             strRowsBuilder.Append("]," + strStatBuilder.ToString() + "],Type:'DataTable',Columns:["
                     + colStr + "],ColType:{" + coltypeStr + "},TableName:'" + dt.TableName + "',RowCount:" + dt.Rows.Count
@@ -115,7 +115,7 @@ namespace AppHelper
             {
                 tableListStr = tableListStr + "\"" + ds.Tables[i].TableName + "\",";
             }
-            tableListStr = tableListStr.Substring(0, tableListStr.Length - 1);
+            tableListStr = tableListStr.TrimEnd(',');
             dsStrBuilder.Append("],Type:\"DataSet\",TableList:[" + tableListStr + "],TableCount:" + ds.Tables.Count + "}");
             return dsStrBuilder.ToString().Trim();
         }
@@ -161,7 +161,7 @@ namespace AppHelper
             {
                 Sb.Append(Kv.Key + ":\"" + Format(Kv.Value) + "\",");
             }
-            string str = Sb.ToString().Substring(0, Sb.Length - 1);
+            string str = Sb.ToString().TrimEnd(',');
             str += "},Type:\"Array\"}";
             return str.ToString();
         }
@@ -224,7 +224,7 @@ namespace AppHelper
                 colStr.Append("<Row RowStat=\"0\" >");
                 foreach (DataColumn col in dt.Columns)
                 {
-                    colStr.Append("<" + col.ColumnName + " OldValue=\"\">" + StrFormat(row[col.ColumnName].ToString()));
+                    colStr.Append("<" + col.ColumnName + " OldValue=\"\">" + System.Security.SecurityElement.Escape(StrFormat(row[col.ColumnName].ToString())));
                     colStr.Append("</" + col.ColumnName + ">");
                 }
                 colStr.Append("</Row>");
@@ -256,7 +256,7 @@ namespace AppHelper
                 colStr.Append("<Row>");
                 foreach (DataColumn col in dt.Columns)
                 {
-                    colStr.Append("<" + col.ColumnName + ">" + StrFormat(row[col.ColumnName].ToString()));
+                    colStr.Append("<" + col.ColumnName + ">" + System.Security.SecurityElement.Escape(StrFormat(row[col.ColumnName].ToString())));
                     colStr.Append("</" + col.ColumnName + ">");
                 }
                 colStr.Append("</Row>");
