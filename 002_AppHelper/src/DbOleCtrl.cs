@@ -108,9 +108,9 @@ namespace AppHelper
         }
         public bool SqlConnect()
         {
-            usetime = 0;
             if (sqlconn == null)
             {
+                usetime = 0;
                 sqlconn = new OleDbConnection(this.connectstring);
             }
             try
@@ -128,6 +128,7 @@ namespace AppHelper
             {
                 this.ws = WorkStat.Initialize;
                 this.sqlconn.Dispose();
+                this.sqlconn = null;
                 this.sqlerr = ex.Message;
                 this.lasttime = DateTime.Now;
                 return false;
@@ -139,7 +140,10 @@ namespace AppHelper
             {
                 this.ws = WorkStat.Initialize;
                 this.usetime = 0;
-                this.sqlconn.Close();
+                if (this.sqlconn != null)
+                {
+                    this.sqlconn.Close();
+                }
                 this.sqlconn = new OleDbConnection(this.connectstring);
                 this.sqlconn.Open();
                 this.ws = WorkStat.Free;
@@ -150,7 +154,11 @@ namespace AppHelper
             catch (Exception ex)
             {
                 this.ws = WorkStat.Initialize;
-                this.sqlconn.Dispose();
+                if (this.sqlconn != null)
+                {
+                    this.sqlconn.Dispose();
+                    this.sqlconn = null;
+                }
                 this.sqlerr = ex.Message;
                 this.lasttime = DateTime.Now;
                 return false;
@@ -821,6 +829,10 @@ namespace AppHelper
             {
                 DataTable dt = new DataTable();
                 dt = this.ExecSql((sql[i]), SelectBox);
+                if (dt == null)
+                {
+                    return null;
+                }
                 dt.TableName = "dt" + i.ToString();
                 ds.Tables.Add(dt);
             }
@@ -838,6 +850,7 @@ namespace AppHelper
             {
                 this.sqlconn.Close();
                 this.sqlconn.Dispose();
+                this.sqlconn = null;
             }
             this.ws = WorkStat.Initialize;
         }
