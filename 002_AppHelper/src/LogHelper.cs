@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
 using System.Windows.Forms;
 using AppHelper;
 
@@ -16,14 +17,16 @@ namespace AppHelper
                 Directory.CreateDirectory(path);
             }
             path += "\\system.log";
-            StreamWriter sw = new StreamWriter(path, true);
-            sw.WriteLine("发生时间：" + DateTime.Now.ToString());
-            sw.WriteLine("异常信息：" + ex.Message);
-            sw.WriteLine("异常对象：" + ex.Source);
-            sw.WriteLine("调用堆栈：\n" + ex.StackTrace.Trim());
-            sw.WriteLine("触发方法：" + ex.TargetSite);
-            sw.WriteLine();
-            sw.Close();
+            using (StreamWriter sw = new StreamWriter(path, true))
+            {
+                sw.WriteLine("发生时间：" + DateTime.Now.ToString());
+                sw.WriteLine("异常信息：" + ex.Message);
+                sw.WriteLine("异常对象：" + ex.Source);
+                sw.WriteLine("调用堆栈：\n" + (ex.StackTrace ?? "").Trim());
+                sw.WriteLine("触发方法：" + ex.TargetSite);
+                sw.WriteLine();
+                sw.Close();
+            }
         }
         public static void WriteLog(string err)
         {
@@ -53,10 +56,10 @@ namespace AppHelper
                 List<string> sqllist = new List<string>();
                 DateTime dt = DateTime.Now;
                 DateTime before = dt.AddDays(-10);
-                string d1 = "delete from Log where occdate<#" + before + "#";
+                string d1 = "delete from Log where occdate<#" + before.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "#";
                 sqllist.Add(d1);
-                string exc = "异常信息：" + ex.Message + " \n异常对象：" + ex.Source + " \n调用堆栈：\n" + ex.StackTrace.Trim() + " \n触发方法：" + ex.TargetSite;
-                string s2 = "insert into Log (occdate,timeout,send,rec,exc) values(#" + dt + "#,0,'" + SqlText(senddata) + "','','" + SqlText(exc) + "')";
+                string exc = "异常信息：" + ex.Message + " \n异常对象：" + ex.Source + " \n调用堆栈：\n" + (ex.StackTrace ?? "").Trim() + " \n触发方法：" + ex.TargetSite;
+                string s2 = "insert into Log (occdate,timeout,send,rec,exc) values(#" + dt.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "#,0,'" + SqlText(senddata) + "','','" + SqlText(exc) + "')";
                 sqllist.Add(s2);
                 DbOleCtrl DbOleCtrl = new DbOleCtrl(conn);
                 bool b = DbOleCtrl.NoExecSqlList(sqllist);
@@ -79,10 +82,10 @@ namespace AppHelper
                 List<string> sqllist = new List<string>();
                 DateTime dt = DateTime.Now;
                 DateTime before = dt.AddDays(-10);
-                string d1 = "delete from Log where occdate<#" + before + "#";
+                string d1 = "delete from Log where occdate<#" + before.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "#";
                 sqllist.Add(d1);                
-                string exc = "异常信息：" + ex.Message + " \n异常对象：" + ex.Source + " \n调用堆栈：\n" + ex.StackTrace.Trim() + " \n触发方法：" + ex.TargetSite;
-                string s2 = "insert into Log (occdate,timeout,send,rec,exc) values(#" + dt + "#,0,'','','" + SqlText(exc) + "')";
+                string exc = "异常信息：" + ex.Message + " \n异常对象：" + ex.Source + " \n调用堆栈：\n" + (ex.StackTrace ?? "").Trim() + " \n触发方法：" + ex.TargetSite;
+                string s2 = "insert into Log (occdate,timeout,send,rec,exc) values(#" + dt.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "#,0,'','','" + SqlText(exc) + "')";
                 sqllist.Add(s2);
                 DbOleCtrl DbOleCtrl = new DbOleCtrl(conn);
                 bool b = DbOleCtrl.NoExecSqlList(sqllist);
@@ -108,9 +111,9 @@ namespace AppHelper
                 List<string> sqllist = new List<string>();
                 DateTime dt = DateTime.Now;
                 DateTime before = dt.AddDays(-10);
-                string d1 = "delete from Log where occdate<#" + before + "#";
+                string d1 = "delete from Log where occdate<#" + before.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "#";
                 sqllist.Add(d1);
-                string s2 = "insert into Log (occdate,timeout,send,rec,exc) values(#" + dt + "#," + timeout + ",'" + SqlText(senddata) + "','" + SqlText(recdata) + "','" + SqlText(exc) + "')";
+                string s2 = "insert into Log (occdate,timeout,send,rec,exc) values(#" + dt.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "#," + timeout + ",'" + SqlText(senddata) + "','" + SqlText(recdata) + "','" + SqlText(exc) + "')";
                 sqllist.Add(s2);
                 DbOleCtrl DbOleCtrl = new DbOleCtrl(conn);
                 bool b = DbOleCtrl.NoExecSqlList(sqllist);
