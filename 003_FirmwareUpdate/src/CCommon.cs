@@ -130,8 +130,14 @@ namespace FirmwareUpdate
                 OleDbDataAdapter odda = new OleDbDataAdapter(strCom, odc);
                 DataSet ds = new DataSet();
 
-                odda.Fill(ds, "Sheet1");
-                odc.Close();
+                try
+                {
+                    odda.Fill(ds, "Sheet1");
+                }
+                finally
+                {
+                    odc.Close();
+                }
 
 
                 if (ds == null || ds.Tables.Count <= 0)
@@ -162,25 +168,33 @@ namespace FirmwareUpdate
         /// </summary>
         public static DialogResult ShowTips(string textNo)
         {
-            FrmMessBox msg = new FrmMessBox(textNo, "T0001", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-            return msg.ShowDialog();
+            using (FrmMessBox msg = new FrmMessBox(textNo, "T0001", MessageBoxButtons.OK, MessageBoxIcon.Asterisk))
+            {
+                return msg.ShowDialog();
+            }
         }
         public static DialogResult ShowWarning(string textNo)
         {
-            FrmMessBox msg = new FrmMessBox(textNo, "T0003", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-            return msg.ShowDialog();
+            using (FrmMessBox msg = new FrmMessBox(textNo, "T0003", MessageBoxButtons.OK, MessageBoxIcon.Exclamation))
+            {
+                return msg.ShowDialog();
+            }
         }
 
         public static DialogResult ShowYesNoQuestion(string textNo)
         {
-            FrmMessBox msg = new FrmMessBox(textNo, "T0002", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-            return msg.ShowDialog();
+            using (FrmMessBox msg = new FrmMessBox(textNo, "T0002", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
+            {
+                return msg.ShowDialog();
+            }
 
         }
         public static DialogResult ShowYesNoWarning(string textNo)
         {
-            FrmMessBox msg = new FrmMessBox(textNo, "T0003", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
-            return msg.ShowDialog();
+            using (FrmMessBox msg = new FrmMessBox(textNo, "T0003", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation))
+            {
+                return msg.ShowDialog();
+            }
 
         }
 
@@ -189,8 +203,10 @@ namespace FirmwareUpdate
         /// </summary>
         public static DialogResult ShowYesNoCancelAndQuestion(string textNo)
         {
-            FrmMessBox msg = new FrmMessBox(textNo, "T0002", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
-            return msg.ShowDialog();
+            using (FrmMessBox msg = new FrmMessBox(textNo, "T0002", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question))
+            {
+                return msg.ShowDialog();
+            }
 
 
         }
