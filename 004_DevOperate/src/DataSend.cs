@@ -260,7 +260,7 @@ namespace DevOperate
                         count = port.BytesToRead; ;
                     }
                     catch { }
-                    if (count == 0)
+                    if (count == 0 || now.AddMilliseconds(timeout) < DateTime.Now)
                     {
                         if (now.AddMilliseconds(timeout) < DateTime.Now)
                         {
