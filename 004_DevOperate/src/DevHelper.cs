@@ -237,14 +237,22 @@ namespace DevOperate
             foreach (var mdr in mdRows)
             {
                 var proGain = new ProGain() { Gain = new Gain() };
-                outputNames.Add(mdr["channel"].ToString(), "Out " + (outputNum + 1));
+                if (mdr["channel"].ToString().Contains("In"))
+                {
+                    inputNames.Add(mdr["channel"].ToString(), "In " + (inputNum + 1));
+                    inputNum++;
+                }
+                else
+                {
+                    outputNames.Add(mdr["channel"].ToString(), "Out " + (outputNum + 1));
+                }
                 proGain.DevModule.Index = Convert.ToUInt16(mdr["mdindex"].ToString());
                 proGain.Gain.Mute = Convert.ToByte(muteRows[0]["defvalue"].ToString());
                 proGain.Gain.Phase = Convert.ToByte(phaseRows[0]["defvalue"].ToString());
                 proGain.Gain.Value = float.Parse(gains[num], check);
                 gainList.Add(mdr["channel"].ToString(), proGain);
                 num++;
-                if (mdr["channel"].ToString() != "Main")
+                if (mdr["channel"].ToString() != "Main" && !mdr["channel"].ToString().Contains("In"))
                 {
                     outputNum++;
                 }
