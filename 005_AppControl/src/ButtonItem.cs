@@ -192,6 +192,7 @@ public class MyButtonList : Control {
 			this._itemSize = value;
 			// Height follows the item height, so the strip is always exactly one item tall.
 			this.Height = _itemSize.Height;
+			this.Invalidate();
 		}
 	}
 
@@ -309,6 +310,13 @@ public class MyButtonList : Control {
 			// new highlight appears only on the next repaint.
 			if (value >= _items.Count)
 				return;
+
+			if (value < 0) {
+				this._selectedIndex = -1;
+				this._selectedItem = null;
+				this._selectedName = "";
+				return;
+			}
 
 			this._selectedIndex = value;
 			this._selectedItem = this._items[_selectedIndex];
@@ -434,7 +442,7 @@ public class MyButtonList : Control {
 			if (_drawImage) {
 				DrawItemWithImage(g, item);
 			} else {
-				Color borderColor = System.Drawing.Color.FromArgb(200, 255, 255, 255);
+				Color borderColor = this._borderColor;
 				Color baseColor;
 				Color secondColor;
 				// A selected item (or an IsSelect item in multi-select mode) uses SelectColor, and
@@ -546,10 +554,10 @@ public class MyButtonList : Control {
 				int w = (int)size.Width; var h = (int)size.Height;
 				// The text band is as wide as the item and as tall as the measured text, and
 				// TextRenderer centres the text within it. An item height of 20 and a measured
-				// height of 13 give Y = 3.
+				// height of 13 give Y = item top + 3.
 				Rectangle textRect = new Rectangle();
 				textRect.X = item.Rectangle.X;
-				textRect.Y = (item.Rectangle.Height - h) / 2;
+				textRect.Y = item.Rectangle.Y + (item.Rectangle.Height - h) / 2;
 				textRect.Height = h;
 				textRect.Width = item.Rectangle.Width;
 
