@@ -401,7 +401,7 @@ namespace AppControl
             get { return _tickStept; }
             set
             {
-                if (value <= 0 || _tickStept > _decCount / 2) return;
+                if (value <= 0 || value > _decCount / 2) return;
                 _tickStept = value;
                 this.Invalidate(false);
             }
@@ -1055,14 +1055,19 @@ namespace AppControl
             format.Alignment = StringAlignment.Near;
             SizeF size = g.MeasureString(this.Text, _chnFont);
             RectangleF rc = new RectangleF(_tableLeft + 10, _tableTop + 10, size.Width, size.Height);
-            g.DrawString(this.Text, _chnFont, new SolidBrush(Color.FromArgb(50, _chnColor)), rc, format);
+            using (SolidBrush chnBrush = new SolidBrush(Color.FromArgb(50, _chnColor)))
+                g.DrawString(this.Text, _chnFont, chnBrush, rc, format);
             format.Dispose();
             if (_allByPass)
             {
                 g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
-                SizeF size1 = g.MeasureString(_textList["Bp"], new Font("Calibri", 42, FontStyle.Bold));
-                g.DrawString(_textList["Bp"], new Font("Calibri", 42, FontStyle.Bold),
-                    new SolidBrush(Color.White), new PointF(_tableLeft + (TableWidth - size1.Width) / 2, TableTop + (TableHeight / 2 + _eqItemSize.Height)));
+                using (Font bpFont = new Font("Calibri", 42, FontStyle.Bold))
+                using (SolidBrush bpBrush = new SolidBrush(Color.White))
+                {
+                    SizeF size1 = g.MeasureString(_textList["Bp"], bpFont);
+                    g.DrawString(_textList["Bp"], bpFont,
+                        bpBrush, new PointF(_tableLeft + (TableWidth - size1.Width) / 2, TableTop + (TableHeight / 2 + _eqItemSize.Height)));
+                }
             }
         }
 
@@ -1134,7 +1139,7 @@ namespace AppControl
 
                 int div = (int)((x + _eqItemSize.Width / 2f - TableLeft) / OffsetX);
                 float temp = x + _eqItemSize.Width / 2f - TableLeft - OffsetX * div;
-                float fcvalue = (float)Math.Pow(10, (temp / OffsetX + 1));
+                float fcvalue = 2 * (float)Math.Pow(10, (temp / OffsetX + 1));
                 switch (div)
                 {
                     case 0:
@@ -1297,8 +1302,10 @@ namespace AppControl
             {
                 if (item is EqItem)
                 {
-                    g.FillEllipse(new SolidBrush(inColor), item.Rectangle);
-                    g.DrawEllipse(new Pen(outColor, 2), item.Rectangle);
+                    using (SolidBrush inBrush = new SolidBrush(inColor))
+                        g.FillEllipse(inBrush, item.Rectangle);
+                    using (Pen outPen = new Pen(outColor, 2))
+                        g.DrawEllipse(outPen, item.Rectangle);
                 }
                 else
                 {
@@ -1311,34 +1318,39 @@ namespace AppControl
                 RectangleF rectangle = new RectangleF(item.Rectangle.X + (item.Rectangle.Width - size.Width) / 2 + 1,
                     item.Rectangle.Y + (item.Rectangle.Height - size.Height) / 2 + 1,
                     size.Width, size.Height);
-                g.DrawString(item.Text, _btnTextFont, new SolidBrush(outColor),
-                    rectangle, format);
+                using (SolidBrush textBrush = new SolidBrush(outColor))
+                    g.DrawString(item.Text, _btnTextFont, textBrush,
+                        rectangle, format);
             }
             else
             {
+                Pen outPen = new Pen(outColor, 2);
+                SolidBrush outBrush = new SolidBrush(outColor);
                 format.Alignment = StringAlignment.Center;
                 format.LineAlignment = StringAlignment.Center;
                 SizeF size = g.MeasureString(item.Text, _btnTextFont);
                 if (item is EqItem)
                 {
-                    g.DrawEllipse(new Pen(outColor, 2), item.Rectangle);
+                    g.DrawEllipse(outPen, item.Rectangle);
 
                     RectangleF rectangle = new RectangleF(item.Rectangle.Left - (size.Width - item.Rectangle.Width) / 2 + 1,
                         item.Rectangle.Y - (size.Height - item.Rectangle.Height) / 2 - size.Height / 2 - 3,
                        size.Width, size.Height);
-                    g.DrawString(item.Text, _btnTextFont, new SolidBrush(outColor),
+                    g.DrawString(item.Text, _btnTextFont, outBrush,
                            rectangle, format);
                 }
                 else
                 {
-                    g.FillEllipse(new SolidBrush(outColor), item.Rectangle);
+                    g.FillEllipse(outBrush, item.Rectangle);
 
                     RectangleF rectangle = new RectangleF(item.Rectangle.Left - (size.Width - item.Rectangle.Width) / 2,
                         item.Rectangle.Y + size.Height / 2,
                        size.Width, size.Height);
-                    g.DrawString(item.Text, _btnTextFont, new SolidBrush(outColor),
+                    g.DrawString(item.Text, _btnTextFont, outBrush,
                        rectangle, format);
                 }
+                outPen.Dispose();
+                outBrush.Dispose();
             }
         }
 
@@ -1646,11 +1658,15 @@ namespace AppControl
                 pans.Y = (float)(item.Rectangle.Y + item.Rectangle.Height / 2 + item.Rectangle.Height / 2 * Math.Sin(angle2));
                 inpoins.Add(pans);
             }
-            g.DrawPolygon(new Pen(bordercolor, 2), inpoins.ToArray());
+            using (Pen borderPen = new Pen(bordercolor, 2))
+                g.DrawPolygon(borderPen, inpoins.ToArray());
 
-            System.Drawing.Drawing2D.GraphicsPath shape1 = new System.Drawing.Drawing2D.GraphicsPath();
-            shape1.AddLines(inpoins.ToArray());  
-            g.FillPath(new SolidBrush(backcolor), shape1);
+            using (System.Drawing.Drawing2D.GraphicsPath shape1 = new System.Drawing.Drawing2D.GraphicsPath())
+            using (SolidBrush backBrush = new SolidBrush(backcolor))
+            {
+                shape1.AddLines(inpoins.ToArray());  
+                g.FillPath(backBrush, shape1);
+            }
         }
         
         private float[] FillY_out;
@@ -1765,7 +1781,7 @@ namespace AppControl
                 if (_peqList[i] == null) continue;
                 peq0[0] = _peqList[i][0];
                 listNumUse = 0;
-                if (_hLpList.Count > 0)
+                if (_hLpList.ContainsKey(i) && _hLpList[i] != null)
                 {
                     hlp = _hLpList[i];
                     listNumUse = 2;
@@ -1813,7 +1829,7 @@ namespace AppControl
             base.OnMouseMove(e);
             if (this.DesignMode) return;
             Point point = e.Location;
-            if (e.Button == MouseButtons.Left)
+            if (e.Button == MouseButtons.Left || (e.Button == MouseButtons.None && !_isBtnDown))
             {
                 if (_isBtnDown == false)
                 {
@@ -1849,6 +1865,7 @@ namespace AppControl
                     }
 
                     #endregion
+                    this.Invalidate(false);
                 }
                 else
                 {
