@@ -131,8 +131,9 @@ namespace AppControl
                     if (this.RightToLeft == RightToLeft.Yes)
                         flags |= (TextFormatFlags.Right | TextFormatFlags.RightToLeft);
 
-                    TextRenderer.DrawText(g, _waterText, new Font("宋体", 8.5f),
-                        ClientRectangle, _waterColor, flags);
+                    using (Font font = new Font("宋体", 8.5f))
+                        TextRenderer.DrawText(g, _waterText, font,
+                            ClientRectangle, _waterColor, flags);
                 }
             }
         }
