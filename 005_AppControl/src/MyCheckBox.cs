@@ -92,8 +92,10 @@ namespace AppControl
                     case System.Windows.Forms.CheckState.Indeterminate:
                         break;
                     case System.Windows.Forms.CheckState.Unchecked:
-                        Bitmap imageBox = new Bitmap(AssemblyHelper.GetImage(ControlMess.AppStyle + ".CheckBox.normal.png"));
-                        g.DrawImage(imageBox, ImageRect);
+                        using (var imageBox = AssemblyHelper.GetImage(ControlMess.AppStyle + ".CheckBox.normal.png"))
+                        {
+                            g.DrawImage(imageBox, ImageRect);
+                        }
                         break;
                 }
             }
