@@ -252,11 +252,13 @@ namespace AppControl
                     {
                         txt.Text = value;
                         this._selectedIndex = -1;
+                        this._selectedValue = null;
                     }
                     else
                     {
                         txt.Text =string.Empty;
                         this._selectedIndex = -1;
+                        this._selectedValue = null;
                     }
                 }
             }
@@ -409,6 +411,7 @@ namespace AppControl
                     cms.Height += this._itemHeight;
                     cms.Items.Add(tsmi);
                 }
+                cms.Closed += delegate { this.BeginInvoke(new MethodInvoker(cms.Dispose)); };
                 cms.Show(this, 0, this.Height + 1);
             }
             if (UpDownButtonClick != null)
@@ -524,7 +527,7 @@ namespace AppControl
 
         private void txt_TextChanged(object sender, EventArgs e)
         {
-            base.OnSizeChanged(e);
+            this.OnTextChanged(e);
         }
 
         private void txt_MouseWheel(object sender, MouseEventArgs e)
@@ -536,7 +539,7 @@ namespace AppControl
                 dic.Add(i, this.Items[i]);
             }
             List<int> li = dic.Keys.ToList<int>();
-            if (e.Delta > 0)
+            if (e.Delta < 0)
             {
                 if (li.IndexOf(this._selectedIndex) + 1 > li.Count - 1) return;
                 this.SelectedIndex = li[li.IndexOf(this._selectedIndex) + 1];
@@ -566,7 +569,7 @@ namespace AppControl
             }
             List<int> li = dic.Keys.ToList<int>();
             int value = e.KeyValue;
-            if (value == 33 || value == 37 || value == 38)
+            if (value == 34 || value == 39 || value == 40)
             {
                 if (li.IndexOf(this._selectedIndex) + 1 > li.Count - 1) return;
                 this.SelectedIndex = li[li.IndexOf(this._selectedIndex) + 1];
@@ -575,7 +578,7 @@ namespace AppControl
                     SelectedIndexChanged(this, e);
                 }
             }
-            else if (value == 34 || value == 39 || value == 40)
+            else if (value == 33 || value == 37 || value == 38)
             {
                 if (li.IndexOf(this._selectedIndex) - 1 < 0) return;
                 this.SelectedIndex = li[li.IndexOf(this._selectedIndex) - 1];
