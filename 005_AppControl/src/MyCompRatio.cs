@@ -443,6 +443,7 @@ namespace AppControl
                 string text = "";
                 SizeF size = new SizeF();
                 StringFormat format = new StringFormat(StringFormatFlags.FitBlackBox);
+                SolidBrush tickBrush = new SolidBrush(_tickColor);
                 format.Alignment = StringAlignment.Far;
                 format.LineAlignment = StringAlignment.Far;
                 g.DrawLine(p, _tableLeft, _tableTop, _tableLeft + pWidth, _tableTop);
@@ -464,7 +465,7 @@ namespace AppControl
                     if (i % 2 == 0)
                     {
                         RectangleF rect = new RectangleF(_tableLeft - size.Width - 1f, _tableTop + pHeight - step * i - size.Height / 2f, size.Width, size.Height);
-                        g.DrawString(text, _tickFont, new SolidBrush(_tickColor), rect, format);
+                        g.DrawString(text, _tickFont, tickBrush, rect, format);
                     }
                     else
                     {
@@ -474,25 +475,25 @@ namespace AppControl
                             continue;
                         text = value.ToString("0");
                         RectangleF rect = new RectangleF(_tableLeft + step * (i + 1) - size.Width / 2f, _tableTop + pHeight + 2f, size.Width, size.Height);
-                        g.DrawString(value.ToString("0"), _tickFont, new SolidBrush(_tickColor), rect, format);
+                        g.DrawString(value.ToString("0"), _tickFont, tickBrush, rect, format);
                     }
 
                 }
                 #region 绘制边缘值
                 if ((Math.Abs(_maxValue) + Math.Abs(_minValue)) % Math.Abs(_steptValue) > 0)
                 {
-                    string v = _maxValue.ToString("0");
+                    string v = Math.Abs(_maxValue).ToString("0");
                     if (_maxValue > 0) v = "+" + v;
                     else if (_maxValue < 0) v = "-" + v;
                     format.Alignment = StringAlignment.Far;
                     size = g.MeasureString(v, _tickFont);
                     RectangleF rect = new RectangleF(_tableLeft - size.Width - 1f, _tableTop - size.Height / 2f, size.Width, size.Height);
-                    g.DrawString(v, _tickFont, new SolidBrush(_tickColor), rect, format);
+                    g.DrawString(v, _tickFont, tickBrush, rect, format);
 
                     format.Alignment = StringAlignment.Center;
                     size = g.MeasureString(v, _tickFont);
                     rect = new RectangleF(_tableLeft + pWidth - size.Width / 2f, _tableTop + pHeight + 2f, size.Width, size.Height);
-                    g.DrawString(v, _tickFont, new SolidBrush(_tickColor), rect, format);
+                    g.DrawString(v, _tickFont, tickBrush, rect, format);
                 }
                 #endregion
                 #region  绘制top刻度单位
@@ -500,21 +501,24 @@ namespace AppControl
                 float unit_w = g.MeasureString(text_unit, _tickFont).Width;
                 float unit_h = g.MeasureString(text_unit, _tickFont).Height;
                 RectangleF unitrect = new RectangleF(_tableLeft + (pWidth - unit_w) / 2, (_tableTop - unit_h) / 2, unit_w, unit_h);
-                g.DrawString(text_unit, _tickFont, new SolidBrush(_tickColor), unitrect, format);
+                g.DrawString(text_unit, _tickFont, tickBrush, unitrect, format);
                 #endregion
                 #region 绘制曲线/EQ
-                Pen curvePen = new Pen(new SolidBrush(_curveColor), 2);
+                Pen curvePen = new Pen(_curveColor, 2);
                 SolidBrush fillBrush = new SolidBrush(Color.FromArgb(50, Color.White));
                 g.SmoothingMode = SmoothingMode.HighQuality;
                 g.DrawLines(curvePen, points);
                 g.FillPolygon(fillBrush, Start_EndPoints);
+                curvePen.Dispose();
+                fillBrush.Dispose();
                 DrawArc(g);
                 #endregion
                 format.Alignment = StringAlignment.Near;
                 size = g.MeasureString(this.Text, this.Font);
                 RectangleF rf=new RectangleF(_tableLeft+10,
                     _tableTop+30, size.Width, size.Height);
-                g.DrawString(this.Text, this.Font, new SolidBrush(Color.FromArgb(100,this.ForeColor)), rf, format);
+                using (SolidBrush textBrush = new SolidBrush(Color.FromArgb(100, this.ForeColor)))
+                    g.DrawString(this.Text, this.Font, textBrush, rf, format);
 
                 #region 绘制阈、比信息
                 if (_drawValueText)
@@ -525,7 +529,7 @@ namespace AppControl
                     float vw = g.MeasureString(valueRatio, f2).Width;
                     float vh = g.MeasureString(valueRatio, f2).Height;
                     rf = new RectangleF(points[2].X - vw+4, points[2].Y-vw+40, vw, vh);
-                    g.DrawString(valueRatio, f2, new SolidBrush(Color.White), rf, format);
+                    g.DrawString(valueRatio, f2, Brushes.White, rf, format);
                     f2.Dispose();
                 }
                 #endregion
@@ -537,7 +541,7 @@ namespace AppControl
                     float vw = g.MeasureString(offString, f3).Width;
                     float vh = g.MeasureString(offString, f3).Height;
                     RectangleF bp_rf = new RectangleF(_tableLeft + (pWidth - vw) / 2, _tableTop + (pHeight - vh) / 2, vw, vh);
-                    g.DrawString(offString, f3, new SolidBrush(Color.White), bp_rf, format);
+                    g.DrawString(offString, f3, Brushes.White, bp_rf, format);
                     f3.Dispose();
                 }
                 #endregion
@@ -547,6 +551,7 @@ namespace AppControl
                     DrawOneItem(g, format, BtnList[item]);
                 }
                 p.Dispose();
+                tickBrush.Dispose();
                 format.Dispose();
             }
             catch
@@ -577,6 +582,7 @@ namespace AppControl
             Start_EndPoints[1].Y = _tableTop + pHeight;
             BtnList["Thd"].Rectangle = new RectangleF(Width - this._tableLeft - pWidth - _btnWidth / 2, _tableTop - _btnWidth / 2, _btnWidth, _btnWidth);
             BtnList["Rate"].Rectangle = new RectangleF(Width - this._tableLeft - pWidth - _btnWidth / 2, _tableTop - _btnWidth / 2, _btnWidth, _btnWidth);
+            drawCurve(BtnList["Thd"], _threshold, _ratio);
         }
         protected override void OnSizeChanged(EventArgs e)
         {
@@ -700,7 +706,7 @@ namespace AppControl
                 float zOT = _maxValue - ddd;
                 if (zOT < minTem) zOT = minTem;
 
-                float rateTem = (_maxValue - _threshold) / (zOT - _threshold);
+                float rateTem = zOT > _threshold ? (_maxValue - _threshold) / (zOT - _threshold) : _ratio;
                 _ratio = rateTem;
                 drawCurve(item, _threshold, _ratio);
                 p = e.Location;
@@ -760,17 +766,16 @@ namespace AppControl
                 }
             }
 
-            GraphicsPath gp = new GraphicsPath();
 
-            g.FillEllipse(new SolidBrush(fillColor), item.Rectangle);
-            g.DrawEllipse(new Pen(edgeColor, 2), item.Rectangle);
+            using (SolidBrush fillBrush = new SolidBrush(fillColor)) g.FillEllipse(fillBrush, item.Rectangle);
+            using (Pen edgePen = new Pen(edgeColor, 2)) g.DrawEllipse(edgePen, item.Rectangle);
 
             format.Alignment = StringAlignment.Center;
             format.LineAlignment = StringAlignment.Center;
             float w = g.MeasureString(item.Text, this.Font).Width;
             float h = g.MeasureString(item.Text, this.Font).Height;
             RectangleF rectf = new RectangleF(item.Rectangle.X + (item.Rectangle.Width - w) / 2f + 1f, item.Rectangle.Y + (item.Rectangle.Height - h) / 2f + 1f, w, h);
-            g.DrawString(item.Text, _btnFont, new SolidBrush(edgeColor), rectf, format);
+            using (SolidBrush textBrush = new SolidBrush(edgeColor)) g.DrawString(item.Text, _btnFont, textBrush, rectf, format);
         }
         /// <summary>
         /// 绘制曲线
@@ -868,9 +873,12 @@ namespace AppControl
                 curvepoints[i] = pt;
             }
 
-            g.DrawCurve(new Pen(Color.Red, 2), curvepoints);
-            g.FillEllipse(new SolidBrush(Color.Yellow), (float)cx - 3, (float)(Height - cy - 3), 6, 6);
-            g.FillEllipse(new SolidBrush(Color.Yellow), (float)x3 - 3, (float)(Height - y3 - 3), 6, 6);
+            using (Pen redPen = new Pen(Color.Red, 2)) g.DrawCurve(redPen, curvepoints);
+            using (SolidBrush yellowBrush = new SolidBrush(Color.Yellow))
+            {
+                g.FillEllipse(yellowBrush, (float)cx - 3, (float)(Height - cy - 3), 6, 6);
+                g.FillEllipse(yellowBrush, (float)x3 - 3, (float)(Height - y3 - 3), 6, 6);
+            }
 
             Pen dashPen = new Pen(Color.Red, 1);
             dashPen.DashStyle = DashStyle.Custom;
@@ -922,15 +930,20 @@ namespace AppControl
             }
             if (_drawValueText)
             {
-                g.DrawString(hText, f, new SolidBrush(Color.White), rrf, format);
+                SolidBrush whiteBrush = new SolidBrush(Color.White);
+                g.DrawString(hText, f, whiteBrush, rrf, format);
 
                 string v = _textList["Thrd"];
                 vw = g.MeasureString(v , f).Width;
                 vh = g.MeasureString(v, f).Height;
                 rrf = new RectangleF(points[1].X - vw / 2, points[1].Y-vh-3, vw, vh);
-                g.DrawString(v, f, new SolidBrush(Color.White), rrf, format);
+                g.DrawString(v, f, whiteBrush, rrf, format);
+                whiteBrush.Dispose();
             }
             p.Dispose();
+            cap.Dispose();
+            f.Dispose();
+            format.Dispose();
         }
         #endregion
 
