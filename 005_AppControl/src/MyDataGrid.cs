@@ -71,8 +71,8 @@ namespace AppControl
                 Size sizeThatFits = default(Size);
                 sizeThatFits = Size.Empty;
                 sizeThatFits = Size.Ceiling(stringSize);
-                e.CellBounds.Inflate(-4, -4);    //表格内文字描述距离单元格变得距离（TopLeft）
                 Rectangle newRect = e.CellBounds;
+                newRect.Inflate(-4, -4);    //表格内文字描述距离单元格变得距离（TopLeft）
                 // MiddleCenter matches both anyCenter and anyMiddle, so the two calls centre a box
                 // exactly the caption's size inside the cell.
                 newRect = this.HAlignWithin(sizeThatFits, newRect, ContentAlignment.MiddleCenter);    //rectMid，对齐方式
@@ -97,8 +97,8 @@ namespace AppControl
                 Size sizeThatFits = default(Size);
                 sizeThatFits = Size.Empty;
                 sizeThatFits = Size.Ceiling(stringSize);
-                e.CellBounds.Inflate(-4, -4);
                 Rectangle newRect = e.CellBounds;
+                newRect.Inflate(-4, -4);
                 newRect = this.HAlignWithin(sizeThatFits, newRect, ContentAlignment.MiddleCenter);
                 //rectMid，对齐方式
                 newRect = this.VAlignWithin(sizeThatFits, newRect, ContentAlignment.MiddleCenter);
@@ -116,8 +116,8 @@ namespace AppControl
                 Size sizeThatFits = default(Size);
                 sizeThatFits = Size.Empty;
                 sizeThatFits = Size.Ceiling(stringSize);
-                e.CellBounds.Inflate(-4, -4);
                 Rectangle newRect = e.CellBounds;
+                newRect.Inflate(-4, -4);
                 newRect = this.HAlignWithin(sizeThatFits, newRect, ContentAlignment.MiddleCenter);    //rectMid，对齐方式
                 newRect = this.VAlignWithin(sizeThatFits, newRect, ContentAlignment.MiddleCenter);
                 e.Graphics.DrawString(Convert.ToString(e.RowIndex + 1), this.Font, br, newRect, format);
