@@ -856,7 +856,7 @@ namespace AppControl
             }
             set
             {
-                if (value <= 0 || _tickStept > _decCount / 2) return;
+                if (value <= 0 || value > _decCount / 2) return;
                 _tickStept = value;
                 this.Invalidate(false);
             }
@@ -950,10 +950,11 @@ namespace AppControl
                 _curveCount = value;
 
                 //重置PeqList
+                Dictionary<int, Peq[]> oldPeqList = _peqList;
                 _peqList = new Dictionary<int, Peq[]>();
                 for (int i = 0; i < _curveCount; i++)
                 {
-                    _peqList.Add(i, null);
+                    _peqList.Add(i, oldPeqList.ContainsKey(i) ? oldPeqList[i] : null);
                 }
             }
         }
@@ -1364,8 +1365,12 @@ namespace AppControl
 
             if (item is EqItem)
             {
-                g.FillEllipse(new System.Drawing.SolidBrush(backColor), item.Rectangle);
-                g.DrawEllipse(new Pen(borderColor, 2), item.Rectangle);
+                using (SolidBrush backBrush = new System.Drawing.SolidBrush(backColor))
+                using (Pen borderPen = new Pen(borderColor, 2))
+                {
+                    g.FillEllipse(backBrush, item.Rectangle);
+                    g.DrawEllipse(borderPen, item.Rectangle);
+                }
             }
             else
             {
@@ -1378,7 +1383,10 @@ namespace AppControl
             SizeF size = g.MeasureString(item.Text, this._btnTextFont);
             RectangleF borderRect = new RectangleF(item.Rectangle.X + (item.Rectangle.Width - size.Width) / 2 + 1,
                 item.Rectangle.Y + (item.Rectangle.Height - size.Height) / 2 + 1, size.Width, size.Height);
-            g.DrawString(item.Text, this._btnTextFont, new System.Drawing.SolidBrush(borderColor), borderRect, format);
+            using (SolidBrush textBrush = new System.Drawing.SolidBrush(borderColor))
+            {
+                g.DrawString(item.Text, this._btnTextFont, textBrush, borderRect, format);
+            }
 
         }
 
@@ -1736,10 +1744,14 @@ namespace AppControl
                 p.Y = (float)(item.Rectangle.Y + item.Rectangle.Height / 2 + (item.Rectangle.Height / 2) * Math.Sin(angle));
                 plist.Add(p);
             }
-            g.DrawPolygon(new Pen(bordercolor, 2f), plist.ToArray());
-            var path = new GraphicsPath();
-            path.AddLines(plist.ToArray());
-            g.FillPath(new System.Drawing.SolidBrush(backcolor), path);
+            using (Pen borderPen = new Pen(bordercolor, 2f))
+                g.DrawPolygon(borderPen, plist.ToArray());
+            using (var path = new GraphicsPath())
+            using (SolidBrush backBrush = new System.Drawing.SolidBrush(backcolor))
+            {
+                path.AddLines(plist.ToArray());
+                g.FillPath(backBrush, path);
+            }
         }
 
         #region 画曲线
@@ -1974,8 +1986,12 @@ namespace AppControl
             if (_allByPass)
             {
                 graph.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
-                SizeF size = graph.MeasureString(this._textList["Bp"], new Font("Calibri",42F,FontStyle.Bold));
-                graph.DrawString(this._textList["Bp"], new Font("Calibri", 42F, FontStyle.Bold), new SolidBrush(System.Drawing.Color.White), new PointF(this._tableLeft + (this.TableWidth - size.Width) / 2, (this.TableTop + (this.TableHeight / 2 + this._eqItemSize.Height))));
+                using (Font bpFont = new Font("Calibri", 42F, FontStyle.Bold))
+                using (SolidBrush bpBrush = new SolidBrush(System.Drawing.Color.White))
+                {
+                    SizeF size = graph.MeasureString(this._textList["Bp"], bpFont);
+                    graph.DrawString(this._textList["Bp"], bpFont, bpBrush, new PointF(this._tableLeft + (this.TableWidth - size.Width) / 2, (this.TableTop + (this.TableHeight / 2 + this._eqItemSize.Height))));
+                }
             }
         }
 
@@ -1983,9 +1999,26 @@ namespace AppControl
         {
             base.OnSizeChanged(e);
 
+            Peq[] oldPeq = _peqList.ContainsKey(0) ? _peqList[0] : null;
+            Dictionary<int, Hlp[]> oldHlp = new Dictionary<int, Hlp[]>(_hLpList);
+
             InlitDrawParameters();
             InitiPeq(_peqCount, _showNum);
             InitiHlp();
+
+            if (oldPeq != null)
+            {
+                for (int i = 0; i < oldPeq.Length && i < EqItems.Count; i++)
+                {
+                    SetEq(i, oldPeq[i].Type, oldPeq[i].Fc, oldPeq[i].Gain, oldPeq[i].Q, oldPeq[i].Bypass);
+                }
+            }
+            foreach (KeyValuePair<int, Hlp[]> kv in oldHlp)
+            {
+                if (kv.Value == null) continue;
+                SetHlp(kv.Key, "H", kv.Value[0].Fc, kv.Value[0].Slope, kv.Value[0].Enable);
+                SetHlp(kv.Key, "L", kv.Value[1].Fc, kv.Value[1].Slope, kv.Value[1].Enable);
+            }
         }
 
         protected override void OnMouseMove(MouseEventArgs e)
@@ -2136,7 +2169,7 @@ namespace AppControl
                     {
                         continue;
                     }
-                    if (_selectedHlpItem.HorL != item.HorL)
+                    if (item != SelectedHlpItem)
                     {
                         continue;
                     }
