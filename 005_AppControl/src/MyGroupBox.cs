@@ -141,6 +141,8 @@ namespace AppControl
             // left side back to the first arc.
             path.CloseFigure();
             g.DrawPath(borderPen, path);
+            borderPen.Dispose();
+            path.Dispose();
 
             // The caption is centred inside a box exactly its measured size, so the box position
             // alone decides the alignment.
@@ -166,8 +168,11 @@ namespace AppControl
             // before the caption is drawn.
             SolidBrush backBrush = new SolidBrush(this.BackColor);//重新绘制线条为文本的背景色填充线条部分
             g.FillRectangle(backBrush, reF);
-            g.DrawString(this.Text, this.Font, new SolidBrush(this._textColor), reF, strFMT);
+            SolidBrush textBrush = new SolidBrush(this._textColor);
+            g.DrawString(this.Text, this.Font, textBrush, reF, strFMT);
             strFMT.Dispose();
+            textBrush.Dispose();
+            backBrush.Dispose();
         }
     }
 }
