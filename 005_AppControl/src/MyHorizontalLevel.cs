@@ -100,7 +100,7 @@ namespace AppControl
         /// <summary>
         /// 指示控件显示多少个格子
         /// </summary>
-        [Description("指示控件显示多少个格子"), Category("附加属性"), DefaultValue(10)]
+        [Description("指示控件显示多少个格子"), Category("附加属性"), DefaultValue(12)]
         public int StepCount
         {
             get
@@ -225,12 +225,16 @@ namespace AppControl
                 using (bru = new SolidBrush(_rightDark))
                     g.FillRectangle(bru, rightRectangle);
             }
-            for (int index = 0; index <= _stepCount; index++)
+            using (Pen splitPen = new Pen(Color.FromArgb(32, 52, 85), _splitWidth))
             {
-                g.DrawLine(new Pen(Color.FromArgb(32, 52, 85), _splitWidth), index * rgg, rectangle.Y - 1, index * rgg, rectangle.Height);
+                for (int index = 0; index <= _stepCount; index++)
+                {
+                    g.DrawLine(splitPen, index * rgg, rectangle.Y - 1, index * rgg, rectangle.Height);
+                }
             }
             Rectangle r = new Rectangle(this.ClientRectangle.X, this.ClientRectangle.Y, this.ClientRectangle.Width - 2, this.ClientRectangle.Height - 1);
-            g.DrawRectangle(new Pen(Color.FromArgb(30, 53, 84), 2), r);
+            using (Pen framePen = new Pen(Color.FromArgb(30, 53, 84), 2))
+                g.DrawRectangle(framePen, r);
         }
     }
 }
