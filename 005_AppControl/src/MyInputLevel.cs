@@ -67,7 +67,7 @@ namespace AppControl
             }
         }
 
-        [Category("附加属性"), DefaultValue(10), Description("指示控件显示多少个格子")]
+        [Category("附加属性"), DefaultValue(12), Description("指示控件显示多少个格子")]
         public int StepCount
         {
             get { return _stepCount; }
@@ -89,7 +89,7 @@ namespace AppControl
 
             Graphics g = pe.Graphics;
 
-            float tValue = Math.Abs(_maxValue) + Math.Abs(_minValue); //总格子值
+            float tValue = Math.Abs(_maxValue - _minValue); //总格子值
             float dCount = Height;
 
             float dStepPixel = dCount / _stepCount; //每个格子象素
@@ -134,9 +134,12 @@ namespace AppControl
             }
 
             //显示格子
-            for (int i = 1; i < _stepCount; i++)
+            using (Pen penGrid = new Pen(Color.Black, 1.5f))
             {
-                g.DrawLine(new Pen(Color.Black, 1.5f), 0, i * dStepPixel, Width, i * dStepPixel);
+                for (int i = 1; i < _stepCount; i++)
+                {
+                    g.DrawLine(penGrid, 0, i * dStepPixel, Width, i * dStepPixel);
+                }
             }
 
         }
