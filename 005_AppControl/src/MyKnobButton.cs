@@ -137,7 +137,7 @@ namespace AppControl
             {
                 // Lowering the maximum pulls the current value down with it, so the painted angle
                 // stays on the arc; ValueChanged is not raised here.
-                if (_maxValue < _minValue) return;
+                if (value < _minValue) _minValue = value;
                 _maxValue = value;
                 if (_value > _maxValue)
                 {
@@ -162,7 +162,7 @@ namespace AppControl
             {
                 // Raising the minimum pushes the current value up with it; ValueChanged is not
                 // raised here.
-                if (_minValue > _maxValue) return;
+                if (value > _maxValue) _maxValue = value;
                 _minValue = value;
                 if (_value < _minValue)
                 {
