@@ -374,6 +374,7 @@ namespace AppControl
             // Once removed, the editor is no longer reachable by the "Udtext" lookup. The next
             // click on the readout builds a fresh one.
             this.Controls.Remove(myupDownText);
+            this.BeginInvoke(new MethodInvoker(myupDownText.Dispose));
         }
 
         void Udtext_Leave(object sender, EventArgs e)
@@ -381,6 +382,7 @@ namespace AppControl
             MyUpDownText myupDownText = sender as MyUpDownText;
             lbl_Value.Visible = true;
             this.Controls.Remove(myupDownText);
+            this.BeginInvoke(new MethodInvoker(myupDownText.Dispose));
         }
         /// <summary>
         /// Moving focus to another control on the form closes any open editor and restores the
@@ -394,6 +396,7 @@ namespace AppControl
                 MyUpDownText myupdown = ct as MyUpDownText;
                 lbl_Value.Visible = true;
                 this.Controls.Remove(myupdown);
+                myupdown.Dispose();
             }
             base.OnLeave(e);
 
@@ -406,6 +409,7 @@ namespace AppControl
                 MyUpDownText myupdown = ct as MyUpDownText;
                 lbl_Value.Visible = true;
                 this.Controls.Remove(myupdown);
+                myupdown.Dispose();
             }
             base.OnLostFocus(e);
         }
@@ -417,6 +421,7 @@ namespace AppControl
                 MyUpDownText myupdown = ct as MyUpDownText;
                 lbl_Value.Visible = true;
                 this.Controls.Remove(myupdown);
+                myupdown.Dispose();
             }
          
         }
@@ -432,6 +437,7 @@ namespace AppControl
                 MyUpDownText myupdown = ct as MyUpDownText;
                 lbl_Value.Visible = true;
                 this.Controls.Remove(myupdown);
+                myupdown.Dispose();
             }
             base.OnClick(e);
         }
