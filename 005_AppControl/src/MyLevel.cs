@@ -190,7 +190,7 @@ namespace AppControl
                     FillLevelPath(g, middleRectangle, mNorColor, 1,RoundStyle.All);
 
                     ff = new RectangleF(rectangle.X + 1, middleRectangle.Bottom, rectangle.Width - 2, level - gg * 6);
-                    int len = ff.Bottom <= 2 ? 1 : 10;
+                    int len = ff.Height <= 2 ? 1 : 10;
                     if (ff.Height > 0.1f)
                     {
                         FillLevelPath(g, ff, bNorColor, len,RoundStyle.Bottom);
