@@ -42,7 +42,7 @@ namespace AppControl
         }
 
         [Category("附加属性")]
-        [DefaultValue(typeof(Color), "FromArgb(200, 50, 162, 228)")]
+        [DefaultValue(typeof(Color), "200, 50, 162, 228")]
         [Description("鼠标在控件上静止颜色")]
         public virtual Color HoverColor
         {
@@ -50,7 +50,7 @@ namespace AppControl
             set { this._hoverColor = value; }
         }
 
-        [DefaultValue(typeof(Color), "FromArgb(255, 255, 255)")]
+        [DefaultValue(typeof(Color), "200, 193, 227, 247")]
         [Description("正常颜色")]
         [Category("附加属性")]
         public virtual Color NormalColor
@@ -63,7 +63,7 @@ namespace AppControl
             }
         }
 
-        [DefaultValue(typeof(Color), "FromArgb(200, 255, 128, 0)")]
+        [DefaultValue(typeof(Color), "200, 255, 128, 0")]
         [Category("附加属性")]
         [Description("点击颜色")]
         public virtual Color PressedColor
@@ -74,7 +74,7 @@ namespace AppControl
 
         #endregion
         [Category("附加属性")]
-        [DefaultValue(typeof(Color), "FromArgb(120, 120, 120)")]
+        [DefaultValue(typeof(Color), "120, 120, 120")]
         [Description("初始颜色")]
         public virtual Color BeginColor
         {
@@ -85,7 +85,7 @@ namespace AppControl
                 this.Invalidate();
             }
         }
-        [DefaultValue(typeof(Color), "FromArgb(109, 109, 109)")]
+        [DefaultValue(typeof(Color), "109, 109, 109")]
         [Category("附加属性")]
         [Description("边框颜色")]
         public virtual Color BorderColor
@@ -107,7 +107,7 @@ namespace AppControl
             set { this._borderFocusColor = value; }
         }
 
-        [DefaultValue(typeof(Color), "FromArgb(70, 146, 207)")]
+        [DefaultValue(typeof(Color), "70, 146, 207")]
         [Category("附加属性")]
         [Description("鼠标在控件上静止边框颜色")]
         public virtual Color BorderHoverColor
@@ -116,7 +116,7 @@ namespace AppControl
             set { this._borderHoverColor = value; }
         }
 
-        [DefaultValue(typeof(Color), "FromArgb(103, 165, 216)")]
+        [DefaultValue(typeof(Color), "103, 165, 216")]
         [Description("正常边框颜色")]
         [Category("附加属性")]
         public virtual Color BorderNormalColor
@@ -196,7 +196,7 @@ namespace AppControl
             }
         }
         [Category("附加属性")]
-        [DefaultValue(200)]
+        [DefaultValue(false)]
         [Description("否以图片显示UI")]
         public bool DrawImage
         {
@@ -340,22 +340,28 @@ namespace AppControl
             }
             if (_drawimage)
             {
-                Bitmap bmp = new Bitmap(Resources.circle_normal);
+                Bitmap bmp = Resources.circle_normal;
+                if (_normal != null) _normal.Dispose();
                 _normal = bmp.Clone(new Rectangle(0, 0, bmp.Width, bmp.Height), PixelFormat.Format32bppArgb);
                 g.DrawImage(_normal, 0, 0, bmp.Width, bmp.Height);
                 if (MouserOver)
                 {
-                    Bitmap bmpover = new Bitmap(Resources.circle_move);
+                    Bitmap bmpover = Resources.circle_move;
+                    if (_hover != null) _hover.Dispose();
                     _hover = bmpover.Clone(new Rectangle(0, 0, bmpover.Width, bmpover.Height), PixelFormat.Format32bppArgb);
                     g.DrawImage(_hover, 0, 0, bmpover.Width, bmpover.Height);
+                    bmpover.Dispose();
                 }
                 if (MousePush)
                 {
-                    Bitmap bmppress = new Bitmap(Resources.circle_down);
+                    Bitmap bmppress = Resources.circle_down;
+                    if (_pressed != null) _pressed.Dispose();
                     _pressed = bmppress.Clone(new Rectangle(0, 0, bmppress.Width, bmppress.Height), PixelFormat.Format32bppArgb);
                     g.DrawImage(_pressed, 0, 0, bmppress.Width, bmppress.Height);
+                    bmppress.Dispose();
                 }
                 var r = new Rectangle(0, 0, bmp.Width, bmp.Height);
+                bmp.Dispose();
 
                 var foreColor = this.Enabled ? this.ForeColor : SystemColors.GrayText;
                 System.Windows.Forms.TextRenderer.DrawText(g, this.Text, this.Font, r, foreColor, GetTextFormatFlags(this.TextAlign, this.RightToLeft == RightToLeft.Yes));
@@ -383,7 +389,7 @@ namespace AppControl
 
                 if (MousePush)
                 {
-                    tFillColor = this._pressedColor;
+                    tFillColor = Color.FromArgb(_opacity, this._pressedColor);
                     tBorderColor = this._borderPressedColor;
                 }
 
