@@ -160,6 +160,7 @@ namespace AppControl
                         // e.g. a 100 × 20 box gets a frame from (0,0) to (99,19), exactly over the
                         // border.
                         g.DrawRectangle(p, 0, 0, this.Width - 1, this.Height - 1);
+                        g.Dispose();
                         p.Dispose();
                     }
                 }
@@ -185,8 +186,9 @@ namespace AppControl
                     if (this.RightToLeft == RightToLeft.Yes)
                         flags |= (TextFormatFlags.Right | TextFormatFlags.RightToLeft);
 
-                    TextRenderer.DrawText(g, _waterText, new Font("宋体", 8.5f),
-                        ClientRectangle, _waterColor, flags);
+                    using (Font waterFont = new Font("宋体", 8.5f))
+                        TextRenderer.DrawText(g, _waterText, waterFont,
+                            ClientRectangle, _waterColor, flags);
                 }
             }
         }
@@ -228,7 +230,7 @@ namespace AppControl
                 }
                 else if (inputlx == Inputtype.Decimal)
                 {//只允许数字和小数点
-                    if (!(((i >= 42) && (i <= 57)) || (e.KeyChar == '.') || (i == 2) || (i == 8) || (i == 13)))
+                    if (!(((i >= 48) && (i <= 57)) || (e.KeyChar == '.') || (e.KeyChar == '-') || (i == 2) || (i == 8) || (i == 13)))
                     {
                         e.Handled = true;
                     }
