@@ -119,7 +119,7 @@ namespace AppControl
         /// <summary>
         /// 步进数，使控件显示多少个格子
         /// </summary>
-        [DefaultValue(10)]
+        [DefaultValue(12)]
         [Category("附加属性")]
         [Description("指示控件显示多少个格子")]
         public int StepCount
@@ -138,9 +138,8 @@ namespace AppControl
             base.OnPaint(pe);
 
             Graphics g = pe.Graphics;
-            // The sum of absolute values equals MaxValue − MinValue only while MinValue ≤ 0 ≤
-            // MaxValue, as with the defaults 0 and −80, which give 80.
-            float totalValDistance = Math.Abs(_maxValue) + Math.Abs(_minValue);
+            // The value range is MaxValue − MinValue, e.g. the defaults 0 and −80 give 80.
+            float totalValDistance = _maxValue - _minValue;
             float totalHeight = this.Height;
             float cellHeight = totalHeight / _stepCount;
             // Values are spread over every cell except the top two, e.g. height 250 with 12 cells
@@ -201,9 +200,12 @@ namespace AppControl
             }
 
             // Separators are drawn last so they stay visible over every fill.
-            for (int i = 1; i < _stepCount; i++)
+            using (Pen linePen = new Pen(Color.Black, 1.5f))
             {
-                g.DrawLine(new Pen(Color.Black, 1.5f), 0, i * cellHeight, this.Width, i * cellHeight);
+                for (int i = 1; i < _stepCount; i++)
+                {
+                    g.DrawLine(linePen, 0, i * cellHeight, this.Width, i * cellHeight);
+                }
             }
 
         }
