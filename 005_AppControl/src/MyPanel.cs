@@ -134,6 +134,7 @@ namespace AppControl
             SetStyle(ControlStyles.UserPaint, true);
             SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
             SetStyle(ControlStyles.AllPaintingInWmPaint, true);
+            SetStyle(ControlStyles.ResizeRedraw, true);
             UpdateStyles();
         }
 
@@ -201,7 +202,7 @@ namespace AppControl
         /// 指示鼠标滚轮滚动时是否引起滚动条滑动
         /// </summary>
         [Category("附加属性")]
-        [DefaultValue(1f)]
+        [DefaultValue(true)]
         [Description("指示鼠标滚轮滚动时是否引起滚动条滑动")]
         public bool MouseWheelScroll
         {
