@@ -68,6 +68,7 @@ namespace AppControl
         private string _unit = "dB";
         private string _minValueText = "";
         private int clickNum = 0;
+        private Color _foreColor;
         private System.ComponentModel.IContainer components = null;
 
         /// <summary>
@@ -249,7 +250,7 @@ namespace AppControl
         /// </summary>
         [Category("附加属性")]
         [Description("指定显示的小数位")]
-        [DefaultValue(0)]
+        [DefaultValue(2)]
         public int Places
         {
             get { return _places; }
@@ -367,7 +368,7 @@ namespace AppControl
             }
             set
             {
-                if (_minValue > _maxValue)
+                if (value > _maxValue)
                 {
                     MessageBox.Show("最小值不能大于最大值！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
@@ -381,7 +382,7 @@ namespace AppControl
         /// </summary>
         [Category("附加属性")]
         [Description("单位")]
-        [DefaultValue("")]
+        [DefaultValue("dB")]
         public string Unit
         {
             get
@@ -457,6 +458,7 @@ namespace AppControl
             }
             set
             {
+                _foreColor = value;
                 txt.ForeColor = value;
             }
         }
@@ -644,7 +646,7 @@ namespace AppControl
                     TextMouseState = ControlState.Normal;
                     DropMouseState = ControlState.Normal;
                 }
-                if (DropDownClick != null)
+                if (DropDownClick != null && DropMouseState == ControlState.Pressed)
                 {
                     DropDownClick(this, e);
                 }
@@ -886,6 +888,7 @@ namespace AppControl
         /// </summary>
         private void txt_GotFocus(object sender, EventArgs e)
         {
+            _foreColor = txt.ForeColor;
             txt.ForeColor = Color.Red;
             if (_unit != "")
             {
@@ -900,7 +903,7 @@ namespace AppControl
         {
             tm.Enabled = false;
             tm.Interval = 200;
-            txt.ForeColor = Color.White;
+            txt.ForeColor = _foreColor;
             clickNum = 0;
             if (txt.Text != "")
             {
@@ -924,7 +927,7 @@ namespace AppControl
 
         void txt_TextChanged(object sender, EventArgs e)
         {
-            base.OnSizeChanged(e);
+            OnTextChanged(e);
         }
         /// <summary>
         /// 当焦点在文本框内部的时候使用鼠标滚轮滚动
@@ -946,9 +949,9 @@ namespace AppControl
             }
             else
             {
-                if (Value - _buttonIncrement >= _minValue)
+                if (Value - _mouseWheelIncrement >= _minValue)
                 {
-                    v -= _buttonIncrement;
+                    v -= _mouseWheelIncrement;
                 }
                 else
                 {
@@ -1046,7 +1049,7 @@ namespace AppControl
         /// </summary>
         void tm_Tick(object sender, EventArgs e)
         {
-            if (new System.TimeSpan(System.DateTime.Now.Ticks - mouseDownTime.Ticks).Milliseconds > 500)
+            if (new System.TimeSpan(System.DateTime.Now.Ticks - mouseDownTime.Ticks).TotalMilliseconds > 500)
             {
                 tm.Interval = 20;
             }
