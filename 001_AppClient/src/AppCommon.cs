@@ -327,32 +327,42 @@ namespace AppClient
 
         public static DialogResult ShowTips(string textNo)
         {
-            FrmMessBox frmmessbox = new FrmMessBox(textNo, "T0001", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-            return frmmessbox.ShowDialog();
+            using (FrmMessBox frmmessbox = new FrmMessBox(textNo, "T0001", MessageBoxButtons.OK, MessageBoxIcon.Asterisk))
+            {
+                return frmmessbox.ShowDialog();
+            }
         }
 
         public static DialogResult ShowWarning(string textNo)
         {
-            FrmMessBox frmmessbox = new FrmMessBox(textNo, "T0003", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-            return frmmessbox.ShowDialog();
+            using (FrmMessBox frmmessbox = new FrmMessBox(textNo, "T0003", MessageBoxButtons.OK, MessageBoxIcon.Exclamation))
+            {
+                return frmmessbox.ShowDialog();
+            }
         }
 
         public static DialogResult ShowYesNoQuestion(string textNo)
         {
-            FrmMessBox frmmessbox = new FrmMessBox(textNo, "T0002", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-            return frmmessbox.ShowDialog();
+            using (FrmMessBox frmmessbox = new FrmMessBox(textNo, "T0002", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
+            {
+                return frmmessbox.ShowDialog();
+            }
         }
 
         public static DialogResult ShowYesNoWarning(string textNo)
         {
-            FrmMessBox frmmessbox = new FrmMessBox(textNo, "T0003", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
-            return frmmessbox.ShowDialog();
+            using (FrmMessBox frmmessbox = new FrmMessBox(textNo, "T0003", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation))
+            {
+                return frmmessbox.ShowDialog();
+            }
         }
 
         public static DialogResult ShowYesNoCancelAndQuestion(string textNo)
         {
-            FrmMessBox frmmessbox = new FrmMessBox(textNo, "T0002", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
-            return frmmessbox.ShowDialog();
+            using (FrmMessBox frmmessbox = new FrmMessBox(textNo, "T0002", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question))
+            {
+                return frmmessbox.ShowDialog();
+            }
         }
         #endregion
 
