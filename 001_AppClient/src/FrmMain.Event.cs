@@ -381,6 +381,18 @@ namespace AppClient
                 {
                     string eMess = AppCommon.GetText("C0073") + err;
                     AppCommon.ShowTips(eMess);
+                    // A nonzero error ends a running read or load: the remaining frames are
+                    // dropped, a save-all puts the current values back, and the main form is
+                    // enabled again.
+                    if (!_isRead) return;
+                    if (_readMark == 1) AppCommon.TbCurrPreset(CSysMess.CurDevRow["mess"] as DevMess, _fac.Presets[0]);
+                    (CSysMess.CurDevRow["mess"] as DevMess).PresetIndex = 0;
+                    _tempDic.Clear();
+                    _isRead = false;
+                    _readMark = 0;
+                    SetEnable(true);
+                    FrmBar efb = this.Controls["FrmBar"] as FrmBar;
+                    if (efb != null) efb.Close();
                     return;
                 }
                 
