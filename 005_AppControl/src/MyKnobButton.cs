@@ -442,7 +442,7 @@ namespace AppControl
             int DA = Math.Min(alpha, 200);
             DA = Math.Max(DA, 0);
             double p = (double)(DA - 100) / 100;
-            if (p > 100)
+            if (p > 0)
             {
                 C = 255;
                 p = 1 - p;
