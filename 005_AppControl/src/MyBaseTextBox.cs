@@ -182,7 +182,7 @@ namespace AppControl
                 }
                 else if (inputlx == Inputtype.Decimal)
                 {//只允许数字和小数点
-                    if (!(((i >= 42) && (i <= 57)) || (e.KeyChar == '.') || (i == 2) || (i == 8) || (i == 13)))
+                    if (!(((i >= 48) && (i <= 57)) || (e.KeyChar == '.') || (e.KeyChar == '-') || (i == 2) || (i == 8) || (i == 13)))
                     {
                         e.Handled = true;
                     }
