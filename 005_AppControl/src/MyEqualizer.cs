@@ -2030,7 +2030,7 @@ namespace AppControl
 
             Point pt = e.Location;
 
-            if (e.Button == System.Windows.Forms.MouseButtons.Left)
+            if (e.Button == System.Windows.Forms.MouseButtons.Left || (e.Button == System.Windows.Forms.MouseButtons.None && !_isBtnDown))
             {
                 if (!_isBtnDown)
                 {
@@ -2064,6 +2064,7 @@ namespace AppControl
                             item.MouseState = ControlState.Hover;
                         }
                     }
+                    this.Invalidate(false);
                 }
                 else
                 {
