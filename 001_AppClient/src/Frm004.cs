@@ -183,8 +183,12 @@ namespace AppClient
 
         private void level_MuteButtonClick(object sender, EventArgs e)
         {
-            // Cancels a pending fader send before the mute state is sent immediately.
-            tm_Send.Enabled = false;
+            // A fader send still waiting on tm_Send is built at once, before the mute state.
+            if (tm_Send.Enabled)
+            {
+                tm_Send.Enabled = false;
+                tm_Send_Elapsed(tm_Send, null);
+            }
             LevelBar temp = sender as LevelBar;
             DevOperate.DevMess mess = DevOperate.CSysMess.CurDevRow["mess"] as DevOperate.DevMess;
 
