@@ -172,9 +172,10 @@ namespace AppClient
             {
                 string filePath = sfd.FileName;
                 string str = DataFormat.GetXmlData(ds);
-                StreamWriter writer = new StreamWriter(filePath);
-                writer.WriteLine(str);
-                writer.Close();
+                using (StreamWriter writer = new StreamWriter(filePath))
+                {
+                    writer.WriteLine(str);
+                }
             }
         }
 
