@@ -28,9 +28,9 @@ namespace FirmwareUpdate
         {
             InitializeComponent();
             SetColor();
-            // title is always treated as a key, so an unknown key leaves the caption empty rather
-            // than showing the key.
-            this.Text = CCommon.GetText(title);//标题
+            // title is read as a key; an unknown key is shown as it stands.
+            string caption = CCommon.GetText(title);
+            this.Text = (caption == "") ? title : caption;//标题
 
             string vlues = CCommon.GetText(text);
             // When text is not a known key it is shown as it stands, so callers may pass either a
