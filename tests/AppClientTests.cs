@@ -267,6 +267,10 @@ namespace Tests
         {
             DevMess mess = (DevMess)CSysMess.CurDevRow["mess"];
             uint index = mess.GainList["Out2"].DevModule.Index;
+            // with no slot stored the load list is empty and Load does nothing
+            for (int i = 2; i < mess.PresetFlag.Length; i++) mess.PresetFlag[i] = 0;
+            Frm009 frm = _p.Ui(() => { Frm009 f = new Frm009(); f.Show(); return f; });
+            _p.Ui(() => { DialogAnswerer.Call(frm, "btn_Load_Click"); frm.Close(); return 0; });
             // slot 5 of the device holds -12 dB on Out2, the live value is 0 again, and the client
             // knows the slot as a save on Frm003 leaves it
             _p.Device.Handlers[0x05](new uint[] { index, 0, AppClientProgram.Bits(-12f), 0, 0 });
@@ -274,7 +278,7 @@ namespace Tests
             _p.Device.Handlers[0x05](new uint[] { index, 0, AppClientProgram.Bits(0f), 0, 0 });
             mess.PresetFlag[5] = 1;
             mess.ArchiveNames[5] = "POS4";
-            Frm009 frm = _p.Ui(() => { Frm009 f = new Frm009(); f.Show(); return f; });
+            frm = _p.Ui(() => { Frm009 f = new Frm009(); f.Show(); return f; });
             _p.Ui(() =>
             {
                 ((ComboBox)frm.Controls.Find("cob_Load", true)[0]).SelectedValue = 5;
@@ -284,6 +288,42 @@ namespace Tests
             Assert.True(_p.WaitFor(() => mess.BootPreset == 5 && Math.Abs(bar.Value + 12f) < 0.01f));
             Assert.Equal(AppClientProgram.Bits(-12f), _p.Stored(index));
             _p.Ui(() => { frm.Close(); return 0; });
+            // the client knows slot 7 but the device holds nothing there and refuses the load:
+            // the load ends and the dialog can be used again
+            mess.PresetFlag[7] = 1;
+            try
+            {
+                frm = _p.Ui(() => { Frm009 f = new Frm009(); f.Show(); ((ComboBox)f.Controls.Find("cob_Load", true)[0]).SelectedValue = 7; return f; });
+                Control pnl = _p.Ui(() => frm.Controls.Find("pnl", true)[0]);
+                Answer(frm, "btn_Load_Click", until: () => pnl.Enabled && !pnl.Controls.ContainsKey("FrmBar"));
+            }
+            finally
+            {
+                mess.PresetFlag[7] = 0;
+                _p.Ui(() => { frm.Close(); return 0; });
+            }
+        }
+
+        [Fact]
+        public void AppClient_start_with_a_damaged_settings_file_takes_the_default_settings()
+        {
+            string file = Application.StartupPath + @"\SystemSet.dat";
+            SystemSet kept = CSysMess.SystemSet;
+            byte[] saved = File.ReadAllBytes(file);
+            try
+            {
+                File.WriteAllBytes(file, new byte[] { 1, 2, 3 });
+                CSysMess.SystemSet = null;
+                AppCommon.InitiSystemSet();
+                Assert.Equal("L002", CSysMess.SystemSet.SysLang);
+            }
+            finally
+            {
+                File.WriteAllBytes(file, saved);
+                CSysMess.SystemSet = kept;
+                CSysMess.SysLang = kept.SysLang;
+                CSysMess.Port = kept.Port;
+            }
         }
 
         [Fact]
@@ -313,12 +353,17 @@ namespace Tests
         public void AppClient_password_changed_on_Frm013_reaches_device()
         {
             Frm013 frm = _p.Ui(() => { Frm013 f = new Frm013(); f.Show(); return f; });
-            _p.Ui(() =>
+            Action<string> type = pw => _p.Ui(() =>
             {
-                frm.Controls.Find("txt_New", true)[0].Text = "abc";
-                frm.Controls.Find("txt_Again", true)[0].Text = "abc";
+                frm.Controls.Find("txt_New", true)[0].Text = pw;
+                frm.Controls.Find("txt_Again", true)[0].Text = pw;
                 return 0;
             });
+            // three Chinese characters are nine UTF-8 bytes, more than the device's eight: refused
+            type("一二三");
+            Answer(frm, "btn_Ok_Click");
+            Assert.Equal("", ((DevMess)CSysMess.CurDevRow["mess"]).DevInf.Pw1.ToString());
+            type("abc");
             Answer(frm, "btn_Ok_Click");
             try
             {
@@ -426,6 +471,11 @@ namespace Tests
             mess.ArchiveNames[9] = "POS8";
             try
             {
+                // with no preset slot known, Save All writes the file at once
+                for (int i = 2; i < mess.PresetFlag.Length; i++) mess.PresetFlag[i] = 0;
+                Answer(_p.Main, "btn_SaveAll_Click", file, () => File.Exists(file));
+                File.Delete(file);
+                mess.PresetFlag[2] = mess.PresetFlag[9] = 1;
                 Answer(_p.Main, "btn_SaveAll_Click", file, () => File.Exists(file) && !_p.Main.Controls.ContainsKey("FrmBar"));
                 store(2, 0f);
                 store(9, 0f);
