@@ -115,16 +115,16 @@ namespace AppClient
             _presetIndex = 2;
             if (dm.Online)
             {
-                int num1 = 0;
+                int presetCount = 0;
                 for (int i = _presetIndex; i < _fac.Presets.Length; i++)
                 {
                     if (dm.PresetFlag[i] != 1) continue;
-                    num1++;
+                    presetCount++;
                 }
-                if (num1 > 0)
+                if (presetCount > 0)
                 {
                     _tempDic = AppCommon.GetDevParam(CSysMess.CurDevRow, 6, _presetIndex,false);
-                    _barCount = _tempDic.Count * num1;
+                    _barCount = _tempDic.Count * presetCount;
                     AppCommon.SetBar(this);
                     FrmBar fb = this.Controls["FrmBar"] as FrmBar;
                     fb.Maximum = _barCount;

@@ -35,21 +35,21 @@ namespace AppClient
             // This is a shared query prefix; each lookup appends its own cname filter, so the
             // title and the message are both read with the same form, type and language filters.
             string sql = "select " + columnNames + " from SysLang where frm='FrmMessBox' and ctype='MessageBox' and texttype=2 and langid='" + EscapeSql(DevOperate.CSysMess.SysLang) + "'";
-            string str4 = DevOperate.CSysMess.DB.OneExecSql(sql + " and cname='" + EscapeSql(title) + "'");
-            this.Text = ("" == str4) ? title : str4;
-            string str5 = DevOperate.CSysMess.DB.OneExecSql(sql + " and cname='" + EscapeSql(text) + "'");
+            string caption = DevOperate.CSysMess.DB.OneExecSql(sql + " and cname='" + EscapeSql(title) + "'");
+            this.Text = ("" == caption) ? title : caption;
+            string message = DevOperate.CSysMess.DB.OneExecSql(sql + " and cname='" + EscapeSql(text) + "'");
             // An empty result means no translation row matched, so the message is shown exactly as
             // the caller passed it.
-            if ("" == str5)
+            if ("" == message)
             {
                 this.txt_Message.Text = text;
             }
             else
             {
-                this.txt_Message.Text = str5;
+                this.txt_Message.Text = message;
             }
             // This is the pixel gap between adjacent buttons.
-            int num = 15;
+            int vdiff = 15;
             if (button == MessageBoxButtons.OK)
             {
                 this.btnYes.Visible = true;
@@ -65,9 +65,9 @@ namespace AppClient
                 this.btnCancel.Visible = true;
                 // With the designer sizes (panel 378 wide, buttons 75), Yes lands at
                 // (378-255)/2=61, No at 151 and Cancel at 241.
-                this.btnYes.Left = (this.pnlBottom.Width - ((this.btnYes.Width * 3) + (num * 2))) / 2;
-                this.btnNo.Left = this.btnYes.Right + num;
-                this.btnCancel.Left = this.btnNo.Right + num;
+                this.btnYes.Left = (this.pnlBottom.Width - ((this.btnYes.Width * 3) + (vdiff * 2))) / 2;
+                this.btnNo.Left = this.btnYes.Right + vdiff;
+                this.btnCancel.Left = this.btnNo.Right + vdiff;
                 this.btnYes.Text = AppCommon.GetText("C0039");
                 this.btnNo.Text = AppCommon.GetText("C0040");
                 this.btnCancel.Text = AppCommon.GetText("C0041");
@@ -79,8 +79,8 @@ namespace AppClient
                 this.btnYes.Visible = true;
                 this.btnNo.Visible = true;
                 this.btnCancel.Visible = false;
-                this.btnYes.Left = (this.pnlBottom.Width - ((this.btnYes.Width * 2) + num)) / 2;
-                this.btnNo.Left = this.btnYes.Right + num;
+                this.btnYes.Left = (this.pnlBottom.Width - ((this.btnYes.Width * 2) + vdiff)) / 2;
+                this.btnNo.Left = this.btnYes.Right + vdiff;
                 this.btnYes.Text = AppCommon.GetText("C0039");
                 this.btnNo.Text = AppCommon.GetText("C0040");
             }

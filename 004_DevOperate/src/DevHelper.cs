@@ -325,8 +325,8 @@ namespace DevOperate
                 {
                     chn = "Out";
                 }
-                var num = mdDt.Select("module='PEQ' and channel='" + channel + "'");
-                var proPeqs = new ProPeq[num.Length];
+                var peqRows = mdDt.Select("module='PEQ' and channel='" + channel + "'");
+                var proPeqs = new ProPeq[peqRows.Length];
                 if (chn == "In")
                 {
                     inPeqCount = proPeqs.Length;
@@ -337,7 +337,7 @@ namespace DevOperate
                 }
 
                 var str = "module='PEQ' and chntype='" + chn + "'";
-                foreach (var mdr in num)
+                foreach (var mdr in peqRows)
                 {
                     var proPeqTemp = new ProPeq();
                     proPeqTemp.DevModule.Index = Convert.ToUInt16(mdr["mdindex"].ToString());
