@@ -708,7 +708,7 @@ namespace AppClient
                     }
                     ppsave.PresetNo = Convert.ToUInt32(i);
                     ppsave.PresetName = new byte[1];
-                    DataFrame f = FrameBuild.BuildFrame(dr, ppsave, 0x11);
+                    DataFrame f = FrameBuild.BuildFrame(dr, ppsave, FrameBuild.GetPresetName);
                     frames.Enqueue(f);
                 }
             }

@@ -397,18 +397,18 @@ namespace AppClient
             var chn = AppCommon.FindOtherChannel(_chn);
             if (tmHlp.HlpfType == "H")
             {
-                FrameBuild.BuildFrame(CSysMess.CurDevRow, mess.HpfList[_chn], 0x05, false);
+                FrameBuild.BuildFrame(CSysMess.CurDevRow, mess.HpfList[_chn], (ushort)PC_Command.SetPeqParam, false);
                 if (chn != "")
                 {
-                    FrameBuild.BuildFrame(CSysMess.CurDevRow, mess.HpfList[chn], 0x05, false);
+                    FrameBuild.BuildFrame(CSysMess.CurDevRow, mess.HpfList[chn], (ushort)PC_Command.SetPeqParam, false);
                 }
             }
             else
             {
-                FrameBuild.BuildFrame(CSysMess.CurDevRow, mess.LpfList[_chn], 0x05, false);
+                FrameBuild.BuildFrame(CSysMess.CurDevRow, mess.LpfList[_chn], (ushort)PC_Command.SetPeqParam, false);
                 if (chn != "")
                 {
-                    FrameBuild.BuildFrame(CSysMess.CurDevRow, mess.LpfList[chn], 0x05, false);
+                    FrameBuild.BuildFrame(CSysMess.CurDevRow, mess.LpfList[chn], (ushort)PC_Command.SetPeqParam, false);
                 }
             }
             tmHlp.Enabled = false;
@@ -527,8 +527,8 @@ namespace AppClient
             }
             index = hltpList.IndexOf(text);
             mess.LpfList[_chn].Hlpf.Type = (byte)index;
-            FrameBuild.BuildFrame(CSysMess.CurDevRow, mess.HpfList[_chn], 0x05, false);
-            FrameBuild.BuildFrame(CSysMess.CurDevRow, mess.LpfList[_chn], 0x05, false);
+            FrameBuild.BuildFrame(CSysMess.CurDevRow, mess.HpfList[_chn], (ushort)PC_Command.SetPeqParam, false);
+            FrameBuild.BuildFrame(CSysMess.CurDevRow, mess.LpfList[_chn], (ushort)PC_Command.SetPeqParam, false);
             // The linked channel receives the same type indexes and its own frames, so paired
             // outputs stay identical.
             var chn = AppCommon.FindOtherChannel(_chn);
@@ -536,8 +536,8 @@ namespace AppClient
             {
                 mess.HpfList[chn].Hlpf.Type = mess.HpfList[_chn].Hlpf.Type;
                 mess.LpfList[chn].Hlpf.Type = mess.LpfList[_chn].Hlpf.Type;
-                FrameBuild.BuildFrame(CSysMess.CurDevRow, mess.HpfList[chn], 0x05, false);
-                FrameBuild.BuildFrame(CSysMess.CurDevRow, mess.LpfList[chn], 0x05, false);
+                FrameBuild.BuildFrame(CSysMess.CurDevRow, mess.HpfList[chn], (ushort)PC_Command.SetPeqParam, false);
+                FrameBuild.BuildFrame(CSysMess.CurDevRow, mess.LpfList[chn], (ushort)PC_Command.SetPeqParam, false);
             }
             var form2 = (Frm002)AppCommon.OpenForm["Frm002"];
             form2.RefreshHlp();
@@ -575,12 +575,12 @@ namespace AppClient
             var index = hltpList.IndexOf(text);
             mess.LpfList[_chn].Hlpf.Type = (byte)index;
 
-            FrameBuild.BuildFrame(CSysMess.CurDevRow, mess.LpfList[_chn], 0x05, false);
+            FrameBuild.BuildFrame(CSysMess.CurDevRow, mess.LpfList[_chn], (ushort)PC_Command.SetPeqParam, false);
             var chn = AppCommon.FindOtherChannel(_chn);
             if (chn != "")
             {
                 mess.LpfList[chn].Hlpf.Type = mess.LpfList[_chn].Hlpf.Type;
-                FrameBuild.BuildFrame(CSysMess.CurDevRow, mess.LpfList[chn], 0x05, false);
+                FrameBuild.BuildFrame(CSysMess.CurDevRow, mess.LpfList[chn], (ushort)PC_Command.SetPeqParam, false);
             }
             var form2 = (Frm002)AppCommon.OpenForm["Frm002"];
             form2.RefreshHlp();
@@ -614,12 +614,12 @@ namespace AppClient
             var index = hltpList.IndexOf(text);
             mess.HpfList[_chn].Hlpf.Type = (byte)index;
 
-            FrameBuild.BuildFrame(CSysMess.CurDevRow, mess.HpfList[_chn], 0x05, false);
+            FrameBuild.BuildFrame(CSysMess.CurDevRow, mess.HpfList[_chn], (ushort)PC_Command.SetPeqParam, false);
             var chn = AppCommon.FindOtherChannel(_chn);
             if (chn != "")
             {
                 mess.HpfList[chn].Hlpf.Type = mess.HpfList[_chn].Hlpf.Type;
-                FrameBuild.BuildFrame(CSysMess.CurDevRow, mess.HpfList[chn], 0x05, false);
+                FrameBuild.BuildFrame(CSysMess.CurDevRow, mess.HpfList[chn], (ushort)PC_Command.SetPeqParam, false);
             }
             var form2 = (Frm002)AppCommon.OpenForm["Frm002"];
             form2.RefreshHlp();
@@ -713,8 +713,8 @@ namespace AppClient
             mess.HpfList[_chn].Hlpf.Type = index;
             mess.LpfList[_chn].Hlpf.Type = index;
 
-            FrameBuild.BuildFrame(CSysMess.CurDevRow, mess.HpfList[_chn], 0x05, false);
-            FrameBuild.BuildFrame(CSysMess.CurDevRow, mess.LpfList[_chn], 0x05, false);
+            FrameBuild.BuildFrame(CSysMess.CurDevRow, mess.HpfList[_chn], (ushort)PC_Command.SetPeqParam, false);
+            FrameBuild.BuildFrame(CSysMess.CurDevRow, mess.LpfList[_chn], (ushort)PC_Command.SetPeqParam, false);
             var chn = AppCommon.FindOtherChannel(_chn);
             if (chn != "")
             {
@@ -723,8 +723,8 @@ namespace AppClient
                 mess.HpfList[chn].Hlpf = (Hlpf)mess.HpfList[_chn].Hlpf.Clone();
                 mess.LpfList[chn].Hlpf = (Hlpf)mess.LpfList[_chn].Hlpf.Clone();
 
-                FrameBuild.BuildFrame(CSysMess.CurDevRow, mess.HpfList[chn], 0x05, false);
-                FrameBuild.BuildFrame(CSysMess.CurDevRow, mess.LpfList[chn], 0x05, false);
+                FrameBuild.BuildFrame(CSysMess.CurDevRow, mess.HpfList[chn], (ushort)PC_Command.SetPeqParam, false);
+                FrameBuild.BuildFrame(CSysMess.CurDevRow, mess.LpfList[chn], (ushort)PC_Command.SetPeqParam, false);
             }
 
             var form2 = (Frm002)AppCommon.OpenForm["Frm002"];
@@ -843,7 +843,7 @@ namespace AppClient
                 // with its name before the save frame goes out.
                 mess.Aarhive[number] = arch;
                 mess.ArchiveNames[number] = btn.Text;
-                FrameBuild.BuildFrame(CSysMess.CurDevRow, preset, 0x09, false);
+                FrameBuild.BuildFrame(CSysMess.CurDevRow, preset, (ushort)PC_Command.PresetSave, false);
                 mess.PresetFlag[number] = 1;
                 AppCommon.ShowTips("M0010");
                 #endregion
@@ -890,11 +890,11 @@ namespace AppClient
                 // GetPresetParam returns the whole queue of frames for this preset, and the load
                 // command frame (0x0A) is appended last, so the device gets it after every
                 // parameter frame.
-                _tempDic = AppCommon.GetPresetParam(CSysMess.CurDevRow, 0x06, (byte)number);
+                _tempDic = AppCommon.GetPresetParam(CSysMess.CurDevRow, FrameBuild.GetParam, (byte)number);
                 var preload = new ProPresetLoad();
                 preload.LoadNo =Convert.ToUInt32(number);
                 PresetLoadNo = number;
-                var presetLoad = FrameBuild.BuildFrame(CSysMess.CurDevRow, preload, 0x0A);
+                var presetLoad = FrameBuild.BuildFrame(CSysMess.CurDevRow, preload, (ushort)PC_Command.PresetLoad);
                 _tempDic.Enqueue(presetLoad);
                 mess.PresetIndex = (byte)0;
                 FrmMain form1 = null;

@@ -106,7 +106,7 @@ namespace AppClient
             pro.PresetName = Encoding.GetEncoding("utf-8").GetBytes(txt_Save.Text);
             // The 32 limit applies to UTF-8 bytes, so a name shorter than 32 characters can still
             // be rejected if it uses multibyte characters.
-            if (pro.PresetName.Length > 32)
+            if (pro.PresetName.Length > FrameBuild.NameSize)
             {
                 AppCommon.ShowTips("M0051");//预设名称太长！
                 return;
@@ -208,7 +208,7 @@ namespace AppClient
             dev.PresetIndex = (byte)PresetLoadNo;
             // Replaces the cleared queue; the load command appended below is therefore sent after
             // every parameter frame.
-            _tempDic = AppCommon.GetPresetParam(CSysMess.CurDevRow, 6, (byte)presetNo);
+            _tempDic = AppCommon.GetPresetParam(CSysMess.CurDevRow, FrameBuild.GetParam, (byte)presetNo);
             ProPresetLoad pro = new ProPresetLoad();
             pro.LoadNo = (uint)presetNo;
             PresetLoadNo = presetNo;

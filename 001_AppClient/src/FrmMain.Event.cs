@@ -386,7 +386,7 @@ namespace AppClient
                     // enabled again.
                     if (!_isRead) return;
                     if (_readMark == 1) AppCommon.TbCurrPreset(CSysMess.CurDevRow["mess"] as DevMess, _fac.Presets[0]);
-                    (CSysMess.CurDevRow["mess"] as DevMess).PresetIndex = 0;
+                    (CSysMess.CurDevRow["mess"] as DevMess).PresetIndex = (byte)0;
                     _tempDic.Clear();
                     _isRead = false;
                     _readMark = 0;
@@ -406,7 +406,7 @@ namespace AppClient
                     case 0:
                         if (_isAddFrame)
                         {
-                            Queue<DataFrame> dataQue = AppCommon.GetDevParam(CSysMess.CurDevRow, 6, 0, true);
+                            Queue<DataFrame> dataQue = AppCommon.GetDevParam(CSysMess.CurDevRow, FrameBuild.GetParam, 0, true);
                             _tempDic = AppCommon.GetMcuParam(CSysMess.CurDevRow, (ushort)CmdType.CMDSET_GET_ALL_PARAM);
                             while (dataQue.Count > 0)
                             {
@@ -443,7 +443,7 @@ namespace AppClient
                             {
                                 if (dm.PresetFlag[i] != 1) continue;
                                 _presetIndex = (byte)i;
-                                _tempDic = AppCommon.GetDevParam(CSysMess.CurDevRow, 6,_presetIndex, false);
+                                _tempDic = AppCommon.GetDevParam(CSysMess.CurDevRow, FrameBuild.GetParam,_presetIndex, false);
                                 DataSend.DevFrameList[key].Enqueue(_tempDic.Dequeue());
                                 isOver = true;
                                 break;

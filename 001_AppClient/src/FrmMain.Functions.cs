@@ -123,7 +123,7 @@ namespace AppClient
                 }
                 if (presetCount > 0)
                 {
-                    _tempDic = AppCommon.GetDevParam(CSysMess.CurDevRow, 6, _presetIndex,false);
+                    _tempDic = AppCommon.GetDevParam(CSysMess.CurDevRow, FrameBuild.GetParam, _presetIndex,false);
                     _barCount = _tempDic.Count * presetCount;
                     AppCommon.SetBar(this);
                     FrmBar fb = this.Controls["FrmBar"] as FrmBar;
@@ -138,7 +138,7 @@ namespace AppClient
                 {
                     if (dm.PresetFlag[i] != 1) continue;
                     _presetIndex = (byte)i;
-                    _tempDic = AppCommon.GetDevParam(CSysMess.CurDevRow, 6,_presetIndex,false);
+                    _tempDic = AppCommon.GetDevParam(CSysMess.CurDevRow, FrameBuild.GetParam,_presetIndex,false);
                     SetEnable(false);
                     _readMark = 1;
                     _isRead = true;
@@ -599,7 +599,7 @@ namespace AppClient
                 ProPresetInfoGet info = new ProPresetInfoGet();
                 DataFrame frame = FrameBuild.BuildFrame(CSysMess.CurDevRow, info, (ushort)CmdType.CMDSET_GLOBAL_GET_PRESETINFO);
                 _tempDic.Enqueue(frame);
-                Queue<DataFrame> dataQueue = AppCommon.GetDevParam(CSysMess.CurDevRow, 6, 0, false);
+                Queue<DataFrame> dataQueue = AppCommon.GetDevParam(CSysMess.CurDevRow, FrameBuild.GetParam, 0, false);
                 while (dataQueue.Count > 0)
                 {
                     _tempDic.Enqueue(dataQueue.Dequeue());
