@@ -1305,7 +1305,7 @@ namespace AppClient
         public static float VoltTodB(float vvalue, float offsetdB)
         {
             float resultV = -100;
-            double re = 20 * Math.Log10(vvalue / 1000) + (double)offsetdB;
+            double re = 20 * Math.Log10(vvalue / 1000) + offsetdB;
 
             resultV = (float)Math.Round(re, 1);
             return resultV;

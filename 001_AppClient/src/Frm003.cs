@@ -896,7 +896,7 @@ namespace AppClient
                 PresetLoadNo = number;
                 var presetLoad = FrameBuild.BuildFrame(CSysMess.CurDevRow, preload, (ushort)PC_Command.PresetLoad);
                 _tempDic.Enqueue(presetLoad);
-                mess.PresetIndex = (byte)0;
+                mess.PresetIndex = 0;
                 FrmMain form1 = null;
                 foreach (var f in Application.OpenForms)
                 {
@@ -971,7 +971,7 @@ namespace AppClient
                 // refreshed, and the progress bar closes.
                 if (_tempDic.Count == 0)
                 {
-                    mess.PresetIndex = (byte)0;
+                    mess.PresetIndex = 0;
                     mess.BootPreset = (uint)PresetLoadNo;
                     form1.SetEnable(true);
                     _isRead = false;

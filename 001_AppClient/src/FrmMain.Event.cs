@@ -386,7 +386,7 @@ namespace AppClient
                     // enabled again.
                     if (!_isRead) return;
                     if (_readMark == 1) AppCommon.TbCurrPreset(CSysMess.CurDevRow["mess"] as DevMess, _fac.Presets[0]);
-                    (CSysMess.CurDevRow["mess"] as DevMess).PresetIndex = (byte)0;
+                    (CSysMess.CurDevRow["mess"] as DevMess).PresetIndex = 0;
                     _tempDic.Clear();
                     _isRead = false;
                     _readMark = 0;
@@ -455,7 +455,7 @@ namespace AppClient
                                 AppCommon.TbCurrPreset(dm, _fac.Presets[0]);
                                 SetEnable(true);
                                 _isRead = false;
-                                dm.PresetIndex = (byte)0;
+                                dm.PresetIndex = 0;
                                 fb.Close();
                                 SaveFac(_fac, _savePath);
                             }
@@ -473,7 +473,7 @@ namespace AppClient
                         {
                             fb.BarValue = fb.Maximum;
                             AppCommon.TbCurrPreset(dm, dm.Aarhive[0]);
-                            dm.PresetIndex = (byte)0;
+                            dm.PresetIndex = 0;
                             SetEnable(true);
                             _isRead = false;
                             _readMark = 0;

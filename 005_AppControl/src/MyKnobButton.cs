@@ -471,7 +471,7 @@ namespace AppControl
             double result = bg + (alpha * (fg - bg));
             if (result < 0.0) result = 0.0;
             if (result > 255) result = 255;
-            return (double)result;
+            return result;
 
         }
 
