@@ -1,5 +1,5 @@
 /*
- * The device stand-in's boot loader, the other side of the firmware updater (003_FirmwareUpdate).
+ * The device stand-in's boot loader, the other side of the firmware updater (FirmwareUpdate).
  * 0x0100 with AskId 0 to the running application answers and restarts the device into its boot
  * loader: the connection drops and the next one is served by the boot loader. There 0x0100
  * (AskId 0) starts a transfer, 0x0101 announces the image length in bytes, 0x0103 the erase flag,
