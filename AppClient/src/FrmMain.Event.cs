@@ -385,8 +385,9 @@ namespace AppClient
                     // dropped, a save-all puts the current values back, and the main form is
                     // enabled again.
                     if (!_isRead) return;
-                    if (_readMark == 1) AppCommon.TbCurrPreset(CSysMess.CurDevRow["mess"] as DevMess, _fac.Presets[0]);
-                    (CSysMess.CurDevRow["mess"] as DevMess).PresetIndex = 0;
+                    DevMess mess = CSysMess.CurDevRow["mess"] as DevMess;
+                    if (_readMark == 1) AppCommon.TbCurrPreset(mess, _fac.Presets[0]);
+                    mess.PresetIndex = 0;
                     _tempDic.Clear();
                     _isRead = false;
                     _readMark = 0;

@@ -56,10 +56,10 @@ namespace AppHelper
                 List<string> sqllist = new List<string>();
                 DateTime dt = DateTime.Now;
                 DateTime before = dt.AddDays(-10);
-                string d1 = "delete from Log where occdate<#" + before.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "#";
+                string d1 = "delete from Log where occdate<#" + SqlDate(before) + "#";
                 sqllist.Add(d1);
                 string exc = "异常信息：" + ex.Message + " \n异常对象：" + ex.Source + " \n调用堆栈：\n" + (ex.StackTrace ?? "").Trim() + " \n触发方法：" + ex.TargetSite;
-                string s2 = "insert into Log (occdate,timeout,send,rec,exc) values(#" + dt.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "#,0,'" + SqlText(senddata) + "','','" + SqlText(exc) + "')";
+                string s2 = "insert into Log (occdate,timeout,send,rec,exc) values(#" + SqlDate(dt) + "#,0,'" + SqlText(senddata) + "','','" + SqlText(exc) + "')";
                 sqllist.Add(s2);
                 DbOleCtrl DbOleCtrl = new DbOleCtrl(conn);
                 bool b = DbOleCtrl.NoExecSqlList(sqllist);
@@ -82,10 +82,10 @@ namespace AppHelper
                 List<string> sqllist = new List<string>();
                 DateTime dt = DateTime.Now;
                 DateTime before = dt.AddDays(-10);
-                string d1 = "delete from Log where occdate<#" + before.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "#";
+                string d1 = "delete from Log where occdate<#" + SqlDate(before) + "#";
                 sqllist.Add(d1);                
                 string exc = "异常信息：" + ex.Message + " \n异常对象：" + ex.Source + " \n调用堆栈：\n" + (ex.StackTrace ?? "").Trim() + " \n触发方法：" + ex.TargetSite;
-                string s2 = "insert into Log (occdate,timeout,send,rec,exc) values(#" + dt.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "#,0,'','','" + SqlText(exc) + "')";
+                string s2 = "insert into Log (occdate,timeout,send,rec,exc) values(#" + SqlDate(dt) + "#,0,'','','" + SqlText(exc) + "')";
                 sqllist.Add(s2);
                 DbOleCtrl DbOleCtrl = new DbOleCtrl(conn);
                 bool b = DbOleCtrl.NoExecSqlList(sqllist);
@@ -111,9 +111,9 @@ namespace AppHelper
                 List<string> sqllist = new List<string>();
                 DateTime dt = DateTime.Now;
                 DateTime before = dt.AddDays(-10);
-                string d1 = "delete from Log where occdate<#" + before.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "#";
+                string d1 = "delete from Log where occdate<#" + SqlDate(before) + "#";
                 sqllist.Add(d1);
-                string s2 = "insert into Log (occdate,timeout,send,rec,exc) values(#" + dt.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "#," + timeout + ",'" + SqlText(senddata) + "','" + SqlText(recdata) + "','" + SqlText(exc) + "')";
+                string s2 = "insert into Log (occdate,timeout,send,rec,exc) values(#" + SqlDate(dt) + "#," + timeout + ",'" + SqlText(senddata) + "','" + SqlText(recdata) + "','" + SqlText(exc) + "')";
                 sqllist.Add(s2);
                 DbOleCtrl DbOleCtrl = new DbOleCtrl(conn);
                 bool b = DbOleCtrl.NoExecSqlList(sqllist);
@@ -123,6 +123,11 @@ namespace AppHelper
             {
                 return false;
             }
+        }
+
+        private static string SqlDate(DateTime value)
+        {
+            return value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
         }
 
         private static string SqlText(string value)

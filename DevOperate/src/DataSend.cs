@@ -260,9 +260,10 @@ namespace DevOperate
                         count = port.BytesToRead; ;
                     }
                     catch { }
-                    if (count == 0 || now.AddMilliseconds(timeout) < DateTime.Now)
+                    bool timedOut = now.AddMilliseconds(timeout) < DateTime.Now;
+                    if (count == 0 || timedOut)
                     {
-                        if (now.AddMilliseconds(timeout) < DateTime.Now)
+                        if (timedOut)
                         {
                             // 这里加一个判断超时原因，
                             // 如果数据正常为空，也算正常超时
