@@ -154,6 +154,9 @@ namespace Tests
                 string xml = File.ReadAllText(file);
                 Assert.Contains(">DELAY<", xml);
                 Assert.DoesNotContain(">PEQ<", xml);
+                // the export reads back through the reader of its own format
+                DataTable back = DataFormat.GetDataSetFromXml(xml).Tables["dt1"];
+                Assert.Equal("DELAY", back.Rows.Cast<DataRow>().Single()["module"]);
             }
             finally { File.Delete(file); }
         }

@@ -299,7 +299,7 @@ namespace AppHelper
             {
                 DataColumn col = new DataColumn();
                 col.ColumnName = xmlCol["FieldName"].InnerText;
-                String tmpColType = xmlCol["FieldName"].Attributes["ColType"].InnerText;
+                String tmpColType = xmlCol["FieldName"].Attributes["ColType"]?.InnerText;
                 if (tmpColType == "varchar")
                 {
                     col.DataType = typeof(string);
@@ -329,7 +329,7 @@ namespace AppHelper
             foreach (XmlNode xmlRow in xmlTable["Rows"].ChildNodes)
             {
                 DataRow row = dt.NewRow();
-                String RowStat = xmlRow.Attributes["RowStat"].InnerText;
+                String RowStat = xmlRow.Attributes["RowStat"]?.InnerText ?? "0";
                 if (RowStat == "0")
                 {
                     //不变
