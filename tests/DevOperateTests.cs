@@ -106,5 +106,14 @@ namespace Tests
             df.Data[df.Size - 1] ^= 0x01;
             Assert.False(DataSend.IsFrameIntegrity(df.Data, 3));
         }
+
+        [Fact]
+        public void AutoId_pads_the_number_with_zeros_and_skips_ids_in_use()
+        {
+            DataTable dt = new DataTable();
+            dt.Columns.Add("xh");
+            dt.Rows.Add("D001");
+            Assert.Equal("D002", CCommon.AutoId("D", 3, "xh", dt));
+        }
     }
 }

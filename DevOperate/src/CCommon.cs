@@ -134,10 +134,10 @@ namespace DevOperate
         {
             string newId = "";
             int seed=1;
-            if (dt == null) return headEx + seed.ToString("0".PadLeft(len));
+            if (dt == null) return headEx + seed.ToString("0".PadLeft(len, '0'));
             while (true)
             {
-                newId = headEx + seed.ToString("0".PadLeft(len));
+                newId = headEx + seed.ToString("0".PadLeft(len, '0'));
                 DataRow[] ary = dt.Select(filedName + "='" + newId + "'");
                 if (ary.Length == 0) return newId;
                 System.Threading.Thread.Sleep(2);
