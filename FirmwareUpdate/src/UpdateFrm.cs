@@ -538,10 +538,6 @@ namespace FirmwareUpdate
             {
                 Environment.Exit(0);
             }
-            else
-            {
-                Close();
-            }
         }
 
         /// <summary>
